@@ -1,0 +1,229 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BotTrigger : MonoBehaviour
+{
+    public GameObject Player;
+
+    public GameObject BotOsnova;
+
+    public GameObject BotZona;
+
+    public float SpeedMax;
+
+    public float SpeedUpdate;
+
+    private float Speed;
+
+    private int StartBack;
+
+    private int SpeedUp;
+
+    private float StartPositionX;
+
+    private float StartPositionZ;
+
+	/// <summary>
+	/// The zone's starting X/Z is the home point the bot returns to after the player leaves.
+	/// </summary>
+	public virtual void Start()
+	{
+		StartPositionX = BotZona.transform.position.x;
+		StartPositionZ = BotZona.transform.position.z;
+	}
+
+	/// <summary>
+	/// StartBack is -1 while chasing, 1 while returning and 0 when idle; SpeedUp is 1 accelerating,
+	/// -1 decelerating, 0 steady.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		if (StartBack == 1)
+		{
+			StopAttak();
+		}
+		if (StartBack == -1)
+		{
+			PuskAttak();
+		}
+		// Only SpeedUp == 1 calls Speedeing, so its deceleration branch is never reached from
+		// here.
+		if (SpeedUp == 1)
+		{
+			Speedeing();
+		}
+	}
+
+	public virtual void Speedeing()
+	{
+		// Speed grows by SpeedUpdate per step until it reaches or exceeds SpeedMax; with SpeedMax
+		// 0.1 and SpeedUpdate 0.03 it stops at 0.12.
+		if (SpeedUp == 1 && !(Speed >= SpeedMax))
+		{
+			Speed += SpeedUpdate;
+		}
+		if (SpeedUp == -1)
+		{
+			if (!(Speed <= 0))
+			{
+				Speed -= SpeedUpdate;
+			}
+			else
+			{
+				SpeedUp = 0;
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.name == "Player")
+		{
+			StartBack = -1;
+			SpeedUp = 1;
+		}
+	}
+
+	/// <summary>
+	/// Moves diagonally toward the player, one quadrant test per block; each block rereads the
+	/// position moved by the previous one, so a step can move the bot more than once.
+	/// </summary>
+	public virtual void PuskAttak()
+	{
+		// Strict comparisons mean no block fires when the bot is level with the player on either
+		// axis, so it stalls on that line.
+		if (!(BotOsnova.transform.position.x <= Player.transform.position.x) && !(BotOsnova.transform.position.z <= Player.transform.position.z))
+		{
+			float a = BotOsnova.transform.position.x - Speed;
+			Vector3 b = BotOsnova.transform.position;
+			b.x = a;
+			BotOsnova.transform.position = b;
+			float c = BotOsnova.transform.position.z - Speed;
+			Vector3 d = BotOsnova.transform.position;
+			d.z = c;
+			BotOsnova.transform.position = d;
+		}
+		if (!(BotOsnova.transform.position.x <= Player.transform.position.x) && !(BotOsnova.transform.position.z >= Player.transform.position.z))
+		{
+			float e = BotOsnova.transform.position.x - Speed;
+			Vector3 f = BotOsnova.transform.position;
+			f.x = e;
+			BotOsnova.transform.position = f;
+			float g = BotOsnova.transform.position.z + Speed;
+			Vector3 h = BotOsnova.transform.position;
+			h.z = g;
+			BotOsnova.transform.position = h;
+		}
+		if (!(BotOsnova.transform.position.x >= Player.transform.position.x) && !(BotOsnova.transform.position.z >= Player.transform.position.z))
+		{
+			float i = BotOsnova.transform.position.x + Speed;
+			Vector3 j = BotOsnova.transform.position;
+			j.x = i;
+			BotOsnova.transform.position = j;
+			float k = BotOsnova.transform.position.z + Speed;
+			Vector3 l = BotOsnova.transform.position;
+			l.z = k;
+			BotOsnova.transform.position = l;
+		}
+		if (!(BotOsnova.transform.position.x >= Player.transform.position.x) && !(BotOsnova.transform.position.z <= Player.transform.position.z))
+		{
+			float o = BotOsnova.transform.position.x + Speed;
+			Vector3 p = BotOsnova.transform.position;
+			p.x = o;
+			BotOsnova.transform.position = p;
+			float q = BotOsnova.transform.position.z - Speed;
+			Vector3 r = BotOsnova.transform.position;
+			r.z = q;
+			BotOsnova.transform.position = r;
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider other)
+	{
+		if (other.gameObject.name == "Player")
+		{
+			StartBack = 1;
+			// Speed is zeroed on exit and not raised again, since SpeedUp stays 1 but StartBack
+			// becomes 1; the return walk advances only if Speed is set elsewhere.
+			Speed = 0;
+		}
+	}
+
+	/// <summary>
+	/// Walks back toward the home point with the same diagonal quadrant moves as the chase.
+	/// </summary>
+	public virtual void StopAttak()
+	{
+		if (!(BotOsnova.transform.position.x <= StartPositionX) && !(BotOsnova.transform.position.z >= StartPositionZ))
+		{
+			float a = BotOsnova.transform.position.x - Speed;
+			Vector3 b = BotOsnova.transform.position;
+			b.x = a;
+			BotOsnova.transform.position = b;
+			float c = BotOsnova.transform.position.z + Speed;
+			Vector3 d = BotOsnova.transform.position;
+			d.z = c;
+			BotOsnova.transform.position = d;
+		}
+		if (!(BotOsnova.transform.position.x <= StartPositionX) && !(BotOsnova.transform.position.z <= StartPositionZ))
+		{
+			float e = BotOsnova.transform.position.x - Speed;
+			Vector3 f = BotOsnova.transform.position;
+			f.x = e;
+			BotOsnova.transform.position = f;
+			float g = BotOsnova.transform.position.z - Speed;
+			Vector3 h = BotOsnova.transform.position;
+			h.z = g;
+			BotOsnova.transform.position = h;
+		}
+		if (!(BotOsnova.transform.position.x >= StartPositionX) && !(BotOsnova.transform.position.z <= StartPositionZ))
+		{
+			float i = BotOsnova.transform.position.x + Speed;
+			Vector3 j = BotOsnova.transform.position;
+			j.x = i;
+			BotOsnova.transform.position = j;
+			float k = BotOsnova.transform.position.z - Speed;
+			Vector3 l = BotOsnova.transform.position;
+			l.z = k;
+			BotOsnova.transform.position = l;
+		}
+		if (!(BotOsnova.transform.position.x >= StartPositionX) && !(BotOsnova.transform.position.z >= StartPositionZ))
+		{
+			float m = BotOsnova.transform.position.x + Speed;
+			Vector3 n = BotOsnova.transform.position;
+			n.x = m;
+			BotOsnova.transform.position = n;
+			float o = BotOsnova.transform.position.z + Speed;
+			Vector3 p = BotOsnova.transform.position;
+			p.z = o;
+			BotOsnova.transform.position = p;
+		}
+		// Arrival is a box of half-width 2 * SpeedMax around home; with SpeedMax 0.1 the bot must
+		// be within 0.2 on both X and Z.
+		if (!(BotOsnova.transform.position.x <= StartPositionX - SpeedMax * 2) && !(BotOsnova.transform.position.x >= StartPositionX + SpeedMax * 2) && !(BotOsnova.transform.position.z <= StartPositionZ - SpeedMax * 2) && !(BotOsnova.transform.position.z >= StartPositionZ + SpeedMax * 2))
+		{
+			StartBack = 0;
+			SpeedUp = -1;
+			// Snaps the bot exactly onto the zone's current X/Z, removing overshoot from the
+			// diagonal steps.
+			Normalized();
+		}
+	}
+
+	public virtual void Normalized()
+	{
+		float a = BotZona.transform.position.x;
+		Vector3 b = BotOsnova.transform.position;
+		b.x = a;
+		BotOsnova.transform.position = b;
+		float c = BotZona.transform.position.z;
+		Vector3 d = BotOsnova.transform.position;
+		d.z = c;
+		BotOsnova.transform.position = d;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,79 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+[Serializable]
+[ExecuteInEditMode]
+public class Exit : MonoBehaviour
+{
+
+    bool DefaultBool = true;
+    private int TapRegistr;
+    public int sett = 0;
+
+
+    //delete save
+    public GameObject PlayGo;
+    public SpriteRenderer Play;
+    public GameObject MusicGo;
+    public SpriteRenderer MusicOn;
+    public SpriteRenderer MusicOff;
+    public GameObject EffectsGo;
+    public SpriteRenderer EffectsOn;
+    public SpriteRenderer EffectsOff;
+    public GameObject cannvas;
+    public GameObject hhllp;
+    public GameObject helpbtn;
+    public SpriteRenderer helpbtn2;
+    public GameObject ExitGo;
+    public SpriteRenderer n;
+
+    public GameObject AssesNo;
+    public GameObject AssesYes;
+    public SpriteRenderer Asses;
+    private int SaveEvaluate;
+    private int CoollFalse;
+
+
+
+
+
+    void Start()
+    {
+        // The value is stored as a float, so it is read with GetFloat and truncated to int; a
+        // missing key starts at 0.
+        if (PlayerPrefs.HasKey("Evaluate"))
+            SaveEvaluate = (int)PlayerPrefs.GetFloat("Evaluate");
+        else
+            SaveEvaluate = 0;
+
+
+    }
+    void OnMouseDown()
+    {
+        // sett selects which panel this button shows: 1 shows cannvas and hides hhllp, 2 does the
+        // reverse, any other value leaves both as they are.
+        if (sett == 1)
+        {
+            cannvas.SetActive(true);
+            hhllp.SetActive(false);
+        }
+        if (sett == 2)
+        {
+            cannvas.SetActive(false);
+            hhllp.SetActive(true);
+        }
+        {
+            // A Play sprite at alpha 0.87 or below counts as not yet shown, so taps during a fade
+            // are ignored.
+            if (Play.color.a <= 0.87f) { return; }
+            if (DefaultBool)
+            {
+                SaveEvaluate = 0;
+                CoollFalse = 0;
+                TapRegistr = 1;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+[ExecuteInEditMode]
+public class FonBar : MonoBehaviour
+{
+    public SpriteRenderer FonStart;
+
+	public virtual void FixedUpdate()
+	{
+		if (!(FonStart.color.a <= 0))
+		{
+			float a = FonStart.color.a - 0.037f;
+			Color b = FonStart.color;
+			b.a = a;
+			FonStart.color = b;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

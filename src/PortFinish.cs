@@ -1,0 +1,105 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+[ExecuteInEditMode]
+public class PortFinish : MonoBehaviour
+{
+    private float TransformZero;
+
+    private int OneChance;
+
+    private int Load;
+
+    public ParticleSystem LittlePlayer;
+
+    public int InformatorLoad;
+
+    public int LevelNext;
+
+    public GameObject DinamisFinish;
+
+    public SpriteRenderer BlackFon;
+
+    public GameObject FinishStart;
+
+    public GameObject PlayerObject;
+
+	/// <summary>
+	/// InformatorLoad 1 is handled once: it is set to -1 and FinishStart moves to layer 0.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		if (InformatorLoad == 1)
+		{
+			InformatorLoad = -1;
+			FinishStart.layer = 0;
+		}
+		// TransformZero is never set in this class, so this sequence runs only if it is changed
+		// elsewhere.
+		if (TransformZero == 1)
+		{
+			// Pins the player to the finish point on X/Z while the fade runs.
+			float a = FinishStart.transform.position.x;
+			Vector3 b = PlayerObject.transform.position;
+			b.x = a;
+			PlayerObject.transform.position = b;
+			float c = FinishStart.transform.position.z;
+			Vector3 d = PlayerObject.transform.position;
+			d.z = c;
+			PlayerObject.transform.position = d;
+			// Darkens the particle color 0.03 per channel per step; the black overlay fades in
+			// only after blue reaches 0.
+			if (!(LittlePlayer.startColor.r <= 0))
+			{
+				float e = LittlePlayer.startColor.r - 0.03f;
+				Color f = LittlePlayer.startColor;
+				f.r = e;
+				LittlePlayer.startColor = f;
+			}
+			if (!(LittlePlayer.startColor.g <= 0))
+			{
+				float g = LittlePlayer.startColor.g - 0.03f;
+				Color h = LittlePlayer.startColor;
+				h.g = g;
+				LittlePlayer.startColor = h;
+			}
+			if (!(LittlePlayer.startColor.b <= 0))
+			{
+				float i = LittlePlayer.startColor.b - 0.03f;
+				Color j = LittlePlayer.startColor;
+				j.b = i;
+				LittlePlayer.startColor = j;
+			}
+			else if (!(BlackFon.color.a >= 1))
+			{
+				float k = BlackFon.color.a + 0.05f;
+				Color l = BlackFon.color;
+				l.a = k;
+				BlackFon.color = l;
+			}
+			else
+			{
+				LoadNewLewel();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Saved progress only ever rises: a lower LevelNext is loaded but not stored.
+	/// </summary>
+	public virtual void LoadNewLewel()
+	{
+		// LoadLevels is stored as a float and truncated to int; a missing key reads as 0.
+		Load = (int)PlayerPrefs.GetFloat("LoadLevels");
+		if (Load < LevelNext)
+		{
+			PlayerPrefs.SetFloat("LoadLevels", (float)LevelNext);
+		}
+		Application.LoadLevel(LevelNext);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
