@@ -95,7 +95,7 @@ namespace UnityEngine
 
         /// <summary>The enabled scripts of the active objects, each checked when its turn comes.</summary>
         private static IEnumerable<MonoBehaviour> Scripts() =>
-            objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>().ToArray())
+            objects.ToArray().SelectMany(o => o.GetComponents<MonoBehaviour>())
                 .Where(s => s.gameObject.activeInHierarchy && s.enabled);
     }
 }

@@ -32,9 +32,12 @@ namespace UnityEngine
 
         public void SetActive(bool value) => active = value;
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(Type type)
         {
-            T component = new T { gameObject = this };
+            Component component = (Component)Activator.CreateInstance(type);
+            component.gameObject = this;
             components.Add(component);
             return component;
         }
@@ -43,11 +46,13 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
+        public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
+
         /// <summary>Calls the method of that name, public or not, on each script; an inactive object gets none.</summary>
         public void SendMessage(string methodName, object value = null)
         {
             if (!active) return;
-            foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToArray())
+            foreach (MonoBehaviour script in GetComponents<MonoBehaviour>())
                 script.Send(methodName, value);
         }
     }

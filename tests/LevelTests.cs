@@ -1,0 +1,115 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>A level's jobs, driven through the host's level scene as a user drives it.</summary>
+public class LevelTests
+{
+    public LevelTests()
+    {
+        Scenes.Start();
+        Engine.Load(1);
+        Engine.Step();
+    }
+
+    private static GameObject Find(string name) => Engine.Find(name);
+
+    private static Vector3 Position(string name) => Find(name).transform.position;
+
+    private static PlayerHPInt Health => Find("ObjectCenter").GetComponent<PlayerHPInt>();
+
+    [Fact]
+    public void TiltMovesThePlayerAndTheCameraFollowsInItsRange()
+    {
+        Host.Do("tilt 0.307 0.614");
+        Host.Do("wait 0.2");
+        Assert.Equal(1, Position("Player").x, 3);
+        Assert.Equal(2, Position("Player").z, 3);
+        Assert.Equal(1.8f, Position("PlayerCamera").z, 3);
+
+        Host.Do("tilt 0 -1");
+        Host.Do("wait 1");
+        Assert.True(Position("Player").z < -1);
+        Assert.True(Position("PlayerCamera").z > -0.5f);
+    }
+
+    [Fact]
+    public void ASlowedPlayerMovesSlowerAndItsTrailDarkens()
+    {
+        Host.Do("hit Laser");
+        Host.Do("tilt 0.307 0");
+        Host.Do("wait 0.5");
+        Assert.Equal(2.5f / 2.07f, Position("Player").x, 3);
+        Color trail = Find("Hvost").GetComponent<ParticleSystem>().startColor;
+        Assert.True(trail.r < 0.2f && trail.g < 0.2f && trail.b < 0.2f);
+    }
+
+    [Fact]
+    public void EachPointCountsOnceAndAllOfThemOpenTheFinish()
+    {
+        Host.Do("enter Point1");
+        Host.Do("enter Point1");
+        Host.Do("enter Point2");
+        Host.Do("wait 0.1");
+        Assert.Equal(2, Find("ObjectCreatFinish").GetComponent<NextLevels>().NawSave);
+        Assert.Equal(8, Find("Finish").layer);
+
+        Host.Do("enter Point3");
+        Host.Do("wait 0.1");
+        Assert.Equal(0, Find("Finish").layer);
+        Assert.Equal(-1, Find("Finish").GetComponent<PortFinish>().InformatorLoad);
+    }
+
+    [Fact]
+    public void HazardsSetTheDrainALineStacksAndSlowsAnotherPulsesAndVibrates()
+    {
+        Host.Do("enter Border");
+        Assert.Equal(1, Health.HitsDeleting);
+        Host.Do("leave Border");
+        Assert.Equal(0, Health.HitsDeleting);
+
+        Host.Do("hit Laser");
+        Host.Do("hit Laser");
+        Assert.Equal(0.5f, Health.HitsDeleting);
+        Host.Do("wait 0.04");
+        Host.Do("hit Laser");
+        Assert.Equal(1, Health.HitsDeleting);
+        Assert.Equal(1, Find("Player").GetComponent<PlayerTrans>().SpeedZero);
+        Host.Do("wait 0.04");
+        Assert.Equal(1, Health.HitsDeleting);
+
+        Host.Do("hit Spikes");
+        Assert.Equal(5, Health.HitsDeleting);
+        Assert.Equal(1, Handheld.vibrations);
+        Host.Do("wait 0.04");
+        Assert.Equal(0, Health.HitsDeleting);
+    }
+
+    [Fact]
+    public void TheBotChasesThePlayerInItsZoneAndWalksHome()
+    {
+        Host.Do("enter BotZona");
+        Host.Do("wait 1.5");
+        Assert.True(Position("BotOsnova").x < 0.3f && Position("BotOsnova").z < 0.3f);
+
+        Host.Do("leave BotZona");
+        Host.Do("wait 1.5");
+        Assert.Equal(5, Position("BotOsnova").x);
+        Assert.Equal(5, Position("BotOsnova").z);
+    }
+
+    [Fact]
+    public void ThePatrolVisitsItsTenWaypointsInTurn()
+    {
+        Vector3[] waypoints = Scenes.Waypoints();
+        var visited = new System.Collections.Generic.List<int>();
+        for (int step = 0; step < 400 && visited.Count < 11; step++)
+        {
+            Engine.Step();
+            Vector3 at = Position("Patrol");
+            int near = Enumerable.Range(0, 10).FirstOrDefault(k => System.MathF.Abs(at.x - waypoints[k].x) < 0.2f && System.MathF.Abs(at.z - waypoints[k].z) < 0.2f, -1);
+            if (near >= 0 && (visited.Count == 0 || visited[^1] != near)) visited.Add(near);
+        }
+        Assert.Equal("2 3 4 5 6 7 8 9 0 1 2", string.Join(" ", visited));
+    }
+}

@@ -1,0 +1,123 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>The menu's jobs, driven through the host's menu scene as a user drives it.</summary>
+public class MenuTests
+{
+    public MenuTests() => Scenes.Start();
+
+    private static GameObject Find(string name) => Engine.Find(name);
+
+    private static float Alpha(string name) => Find(name).GetComponent<SpriteRenderer>().color.a;
+
+    [Fact]
+    public void LevelButtonsOpenUpToTheSavedProgress()
+    {
+        Assert.True(Find("Level1").activeInHierarchy);
+        Assert.False(Find("Level2").activeInHierarchy);
+
+        PlayerPrefs.SetFloat("LoadLevels", 5);
+        Engine.Load(0);
+        Engine.Step();
+        Assert.True(Find("Level5").activeInHierarchy);
+        Assert.False(Find("Level6").activeInHierarchy);
+        Assert.False(Find("Level64").activeInHierarchy);
+    }
+
+    [Fact]
+    public void SoundTapMutesAndTheChoiceIsKeptAcrossScenes()
+    {
+        Assert.Equal(1, PlayerPrefs.GetFloat("SaveSound"));
+        Assert.True(Find("MusicOn").activeInHierarchy);
+
+        Host.Do("tap MusicGo");
+        Assert.Equal(0, PlayerPrefs.GetFloat("SaveSound"));
+        Assert.True(AudioListener.pause);
+        Assert.True(Find("MusicOff").activeInHierarchy);
+        Assert.False(Find("MusicOn").activeInHierarchy);
+
+        Engine.Load(1);
+        Engine.Load(0);
+        Engine.Step();
+        Assert.True(AudioListener.pause);
+        Assert.True(Find("MusicOff").activeInHierarchy);
+
+        Host.Do("tap MusicGo");
+        Assert.Equal(1, PlayerPrefs.GetFloat("SaveSound"));
+        Assert.False(AudioListener.pause);
+        Assert.True(Find("MusicOn").activeInHierarchy);
+    }
+
+    [Fact]
+    public void EffectsTapStopsTheSpaceAndHidesTheStars()
+    {
+        Host.Do("tap EffectsGo");
+        Host.Do("wait 0.1");
+        float turned = Find("RotationSpace").transform.eulerAngles.z;
+        Host.Do("wait 0.1");
+        Assert.Equal(0, PlayerPrefs.GetFloat("SaveEffects"));
+        Assert.True(Find("EffectsOff").activeInHierarchy);
+        Assert.False(Find("EffectsOn").activeInHierarchy);
+        Assert.Equal(turned, Find("RotationSpace").transform.eulerAngles.z);
+        Assert.False(Find("Stars").activeInHierarchy);
+
+        Engine.Load(1);
+        Engine.Step();
+        Assert.Equal(8, Find("Stars").layer);
+
+        Engine.Load(0);
+        Host.Do("tap EffectsGo");
+        Host.Do("wait 0.1");
+        Assert.Equal(1, PlayerPrefs.GetFloat("SaveEffects"));
+        Assert.True(Find("Stars").activeInHierarchy);
+        Assert.True(Find("RotationSpace").transform.eulerAngles.z > 0);
+    }
+
+    [Fact]
+    public void LanguageTapSwitchesTextsAndSprites()
+    {
+        Assert.Equal(0, Find("ObjectEng").layer);
+        Assert.Equal("SprEng", Find("Title").GetComponent<SpriteRenderer>().sprite.name);
+
+        Host.Do("tap Language");
+        Host.Do("wait 0.02");
+        Assert.Equal(1, PlayerPrefs.GetFloat("SaveLanguages"));
+        Assert.True(Find("Rus").activeInHierarchy);
+        Assert.False(Find("Eng").activeInHierarchy);
+        Assert.Equal(0, Find("ObjectRus").layer);
+        Assert.Equal(8, Find("ObjectEng").layer);
+        Assert.Equal("SprRus", Find("Title").GetComponent<SpriteRenderer>().sprite.name);
+    }
+
+    [Fact]
+    public void RateDialogNoQuitsAndYesRecordsTheRatingAndOpensTheStore()
+    {
+        Find("AssesNo").SetActive(true);
+        Find("AssesYes").SetActive(true);
+
+        Host.Do("tap AssesNo");
+        Assert.True(Application.quitRequested);
+        Assert.False(PlayerPrefs.HasKey("Evaluate"));
+
+        Application.quitRequested = false;
+        Host.Do("tap AssesYes");
+        Assert.Equal(1, PlayerPrefs.GetFloat("Evaluate"));
+        Assert.StartsWith("https://play.google.com/store/apps/details", Application.openedURL);
+        Assert.True(Application.quitRequested);
+    }
+
+    [Fact]
+    public void BackgroundFadesTurnsAndMovesTheLight()
+    {
+        Host.Do("wait 0.5");
+        Assert.True(Find("LightObj").transform.position.x >= 3);
+        Assert.True(Find("LightObj").transform.position.y < 0);
+        Host.Do("wait 1.5");
+        Assert.True(Alpha("FonStart") <= 0);
+        Assert.True(Find("RotationSpace").transform.eulerAngles.z > 0);
+        Assert.True(Alpha("BlurSprite") >= 1);
+        Assert.False(Find("StarsGray").activeInHierarchy);
+    }
+}
