@@ -76,4 +76,29 @@ public class Exit : MonoBehaviour
         }
 
     }
+
+    /// <summary>
+    /// After an accepted tap the menu fades out and goes off (CoollFalse 0), then the rate dialog's
+    /// buttons come on and its sprite fades in (CoollFalse 1); Assess handles its buttons.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (TapRegistr != 1) { return; }
+        if (CoollFalse == 0)
+        {
+            if (Fading.Step(-0.05f, Play, MusicOn, MusicOff, EffectsOn, EffectsOff, helpbtn2, n)) { return; }
+            PlayGo.SetActive(false);
+            MusicGo.SetActive(false);
+            EffectsGo.SetActive(false);
+            helpbtn.SetActive(false);
+            ExitGo.SetActive(false);
+            AssesNo.SetActive(true);
+            AssesYes.SetActive(true);
+            CoollFalse = 1;
+        }
+        else if (!Fading.Step(0.05f, Asses))
+        {
+            TapRegistr = 0;
+        }
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -187,5 +188,78 @@ public class NextList : MonoBehaviour
                     pusk = 7;
                 }
         }
+    }
+
+    /// <summary>
+    /// Pages from grid n to n+1 (pusk n) or from grid n+1 to n (pusk -n): the grid left fades out and goes
+    /// off (coll 0), the next comes on and fades in (coll 1). pusk 7 goes back to the menu instead.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (pusk == 0) { return; }
+        if (pusk == 7)
+        {
+            BackToMenu();
+            return;
+        }
+        int from = pusk > 0 ? pusk : 1 - pusk;
+        int to = pusk > 0 ? pusk + 1 : -pusk;
+        if (coll == 0)
+        {
+            if (Fading.Step(-0.05f, Grid(from))) { return; }
+            Lelels(from).SetActive(false);
+            Lelels(to).SetActive(true);
+            coll = 1;
+        }
+        else if (!Fading.Step(0.05f, Grid(to)))
+        {
+            pusk = 0;
+        }
+    }
+
+    /// <summary>
+    /// Grid 1 with Next and Back fades out (coll 0), the menu comes on and fades in as before Play
+    /// (coll 1); Next and Back, which run this, go off last.
+    /// </summary>
+    void BackToMenu()
+    {
+        if (coll == 0)
+        {
+            if (Fading.Step(-0.05f, Grid(1).Concat(new[] { GNext, GBack }).ToArray())) { return; }
+            Lelels_1.SetActive(false);
+            PlayGo.SetActive(true);
+            MusicGo.SetActive(true);
+            EffectsGo.SetActive(true);
+            Playerr.SetActive(true);
+            helpbtn.SetActive(true);
+            ExitGo.SetActive(true);
+            coll = 1;
+        }
+        else if (!Fading.Step(0.05f, Play, MusicOn, MusicOff, EffectsOn, EffectsOff, helpbtn2, Exit))
+        {
+            Next.SetActive(false);
+            Back.SetActive(false);
+            pusk = 0;
+        }
+    }
+
+    GameObject Lelels(int n)
+    {
+        return n == 1 ? Lelels_1 : n == 2 ? Lelels_2 : n == 3 ? Lelels_3 : Lelels_4;
+    }
+
+    SpriteRenderer[] Grid(int n)
+    {
+        if (n == 1)
+            return new[] { Glevels_1, LevelsSprGrid_1, Dop_1_1, Dop_1_2, Dop_1_3, Dop_1_4, Dop_1_5, Dop_1_6, Dop_1_7,
+                Dop_1_8, Dop_1_9, Dop_1_10, Dop_1_11, Dop_1_12, Dop_1_13, Dop_1_14, Dop_1_15, Dop_1_16 };
+        if (n == 2)
+            return new[] { Glevels_2, LevelsSprGrid_2, Dop_2_1, Dop_2_2, Dop_2_3, Dop_2_4, Dop_2_5, Dop_2_6, Dop_2_7,
+                Dop_2_8, Dop_2_9, Dop_2_10, Dop_2_11, Dop_2_12, Dop_2_13, Dop_2_14, Dop_2_15, Dop_2_16 };
+        if (n == 3)
+            return new[] { Glevels_3, LevelsSprGrid_3, Dop_3_1, Dop_3_2, Dop_3_3, Dop_3_4, Dop_3_5, Dop_3_6, Dop_3_7,
+                Dop_3_8, Dop_3_9, Dop_3_10, Dop_3_11, Dop_3_12, Dop_3_13, Dop_3_14, Dop_3_15, Dop_3_16 };
+        return new[] { Glevels_4, LevelsSprGrid_4, Dop_4_1, Dop_4_2, Dop_4_3, Dop_4_4, Dop_4_5, Dop_4_6, Dop_4_7,
+            Dop_4_8, Dop_4_9, Dop_4_10, Dop_4_11, Dop_4_12, Dop_4_13, Dop_4_14, Dop_4_15, Dop_4_16 };
     }
 }

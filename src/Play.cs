@@ -67,4 +67,32 @@ public class Play : MonoBehaviour
             }
         }
     }
+
+    /// <summary>
+    /// After an accepted tap the menu fades out and goes off (CoollFalse 0), then the first level grid
+    /// with Back and Next comes on and fades in (CoollFalse 1); then it rests until the next tap.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (TapRegistr != 1) { return; }
+        if (CoollFalse == 0)
+        {
+            if (Fading.Step(-0.05f, o, MusicOn, MusicOff, EffectsOn, EffectsOff, helpbtn2, Exit)) { return; }
+            PlayGo.SetActive(false);
+            MusicGo.SetActive(false);
+            EffectsGo.SetActive(false);
+            Playerr.SetActive(false);
+            helpbtn.SetActive(false);
+            ExitGo.SetActive(false);
+            Levels.SetActive(true);
+            Back.SetActive(true);
+            Next.SetActive(true);
+            CoollFalse = 1;
+        }
+        else if (!Fading.Step(0.05f, LevelsSpr, LevelsSprGrid, Anl_1, Anl_2, Anl_3, Anl_4, Anl_5, Anl_6, Anl_7, Anl_8,
+            Anl_9, Anl_10, Anl_11, Anl_12, Anl_13, Anl_14, Anl_15, Anl_16, BackSpr, NextSpr))
+        {
+            TapRegistr = 0;
+        }
+    }
 }

@@ -92,11 +92,126 @@ public class MenuTests
     }
 
     [Fact]
+    public void PlayFadesTheMenuOutAndTheFirstGridIn()
+    {
+        Host.Do("tap Play");
+        Host.Do("wait 2");
+        Assert.False(Find("PlayGo").activeInHierarchy);
+        Assert.False(Find("MusicGo").activeInHierarchy);
+        Assert.False(Find("ExitGo").activeInHierarchy);
+        Assert.Equal(0, Alpha("Play"));
+        Assert.True(Find("Lelels_1").activeInHierarchy);
+        Assert.True(Find("Next").activeInHierarchy);
+        Assert.True(Find("Back").activeInHierarchy);
+        Assert.Equal(1, Alpha("Lelels_1"));
+        Assert.Equal(1, Alpha("Level16"));
+        Assert.Equal(1, Alpha("Next"));
+        Assert.Equal(0, Alpha("Level17"));
+    }
+
+    [Fact]
+    public void NextAndBackPageTheGridsAndBackOnTheFirstReturnsToTheMenu()
+    {
+        Host.Do("tap Play");
+        Host.Do("wait 2");
+        Host.Do("tap Next");
+        Host.Do("wait 2");
+        Host.Do("tap Next");
+        Host.Do("wait 2");
+        AssertGridShown(3);
+
+        Host.Do("tap Back");
+        Host.Do("wait 2");
+        AssertGridShown(2);
+        Host.Do("tap Back");
+        Host.Do("wait 2");
+        AssertGridShown(1);
+
+        Host.Do("tap Back");
+        Host.Do("wait 2");
+        Assert.False(Find("Lelels_1").activeInHierarchy);
+        Assert.False(Find("Next").activeInHierarchy);
+        Assert.False(Find("Back").activeInHierarchy);
+        Assert.True(Find("PlayGo").activeInHierarchy);
+        Assert.True(Find("MusicGo").activeInHierarchy);
+        Assert.Equal(1, Alpha("Play"));
+        Assert.Equal(1, Alpha("Exit"));
+
+        Host.Do("tap Play");
+        Host.Do("wait 2");
+        AssertGridShown(1);
+    }
+
+    [Fact]
+    public void NextOnTheLastGridDoesNothingAndBackLeavesIt()
+    {
+        Host.Do("tap Play");
+        Host.Do("wait 2");
+        for (int i = 0; i < 4; i++)
+        {
+            Host.Do("tap Next");
+            Host.Do("wait 2");
+        }
+        AssertGridShown(4);
+
+        Host.Do("tap Back");
+        Host.Do("wait 2");
+        AssertGridShown(3);
+    }
+
+    private static void AssertGridShown(int n)
+    {
+        for (int grid = 1; grid <= 4; grid++)
+        {
+            Assert.Equal(grid == n, Find("Lelels_" + grid).activeInHierarchy);
+            Assert.Equal(grid == n ? 1 : 0, Alpha("Lelels_" + grid));
+            Assert.Equal(grid == n ? 1 : 0, Alpha("Level" + (grid * 16 - 3)));
+        }
+    }
+
+    [Fact]
+    public void ALevelButtonFadesTheGridsAndLoadsItsLevel()
+    {
+        Host.Do("tap Level1");
+        Host.Do("wait 2");
+        Assert.Equal(0, Application.loadedLevel);
+
+        Host.Do("tap Play");
+        Host.Do("wait 2");
+        Host.Do("tap Level1");
+        Host.Do("wait 0.5");
+        Assert.Equal(0, Alpha("Lelels_1"));
+        Assert.Equal(0, Alpha("Next"));
+        Assert.True(Alpha("Load") > 0);
+        Host.Do("wait 1");
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.NotNull(Find("Player"));
+    }
+
+    [Fact]
+    public void ExitSwitchesThePanelsAndFadesTheMenuIntoTheRateDialog()
+    {
+        Host.Do("tap Exit");
+        Assert.True(Find("cannvas").activeInHierarchy);
+        Assert.False(Find("hhllp").activeInHierarchy);
+        Host.Do("wait 2");
+        Assert.False(Find("PlayGo").activeInHierarchy);
+        Assert.False(Find("ExitGo").activeInHierarchy);
+        Assert.Equal(0, Alpha("Play"));
+        Assert.True(Find("AssesNo").activeInHierarchy);
+        Assert.True(Find("AssesYes").activeInHierarchy);
+        Assert.Equal(1, Alpha("Asses"));
+
+        Host.Do("tap HelpPage");
+        Assert.True(Find("hhllp").activeInHierarchy);
+        Assert.False(Find("cannvas").activeInHierarchy);
+    }
+
+    [Fact]
     public void RateDialogNoQuitsAndYesRecordsTheRatingAndOpensTheStore()
     {
-        Find("AssesNo").SetActive(true);
-        Find("AssesYes").SetActive(true);
-
+        Host.Do("tap Exit");
+        Host.Do("wait 2");
         Host.Do("tap AssesNo");
         Assert.True(Application.quitRequested);
         Assert.False(PlayerPrefs.HasKey("Evaluate"));
