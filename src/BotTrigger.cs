@@ -47,9 +47,8 @@ public class BotTrigger : MonoBehaviour
 		{
 			PuskAttak();
 		}
-		// Only SpeedUp == 1 calls Speedeing, so its deceleration branch is never reached from
-		// here.
-		if (SpeedUp == 1)
+		// Any nonzero SpeedUp calls Speedeing, so the slow-down set on arrival home (-1) runs too.
+		if (SpeedUp != 0)
 		{
 			Speedeing();
 		}
@@ -144,8 +143,8 @@ public class BotTrigger : MonoBehaviour
 		if (other.gameObject.name == "Player")
 		{
 			StartBack = 1;
-			// Speed is zeroed on exit and not raised again, since SpeedUp stays 1 but StartBack
-			// becomes 1; the return walk advances only if Speed is set elsewhere.
+			// Speed restarts from 0 on exit; SpeedUp stays 1, so Speedeing raises it again for the
+			// walk home.
 			Speed = 0;
 		}
 	}

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// One step of the menu's fades: moves each sprite's alpha by step (0.05 a FixedUpdate gives a fade of
+/// One step of a fade: moves each sprite's alpha by step (0.05 a FixedUpdate gives a fade of
 /// 20 steps), kept between 0 and 1. True while some sprite has not reached the end of the fade yet.
 /// </summary>
 public static class Fading

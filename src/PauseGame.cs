@@ -55,4 +55,42 @@ public class PauseGame : MonoBehaviour
             Time.timeScale = 1;
         }
     }
+
+    /// <summary>
+    /// pusk 1 (pause): the mini menu's buttons come on (coll 1) and it fades in, then the game and its
+    /// sound stop and the pause button, which runs this, goes off. pusk -1 (continue): the mini menu fades
+    /// out, the pause button comes on, the sound comes back when it is on in the settings, and the
+    /// mini menu's buttons go off. pusk 2 (restart, output): the screen fades to black and ThisScene loads.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (pusk == 1)
+        {
+            if (coll == 0)
+            {
+                ObjectContunie.SetActive(true);
+                ObjectRestart.SetActive(true);
+                ObjectOutput.SetActive(true);
+                coll = 1;
+            }
+            if (Fading.Step(0.05f, SpriteMiniMenu, SpriteFon)) return;
+            Time.timeScale = 0;
+            AudioListener.pause = true;
+            pusk = 0;
+            ObjectPause.SetActive(false);
+        }
+        if (pusk == -1)
+        {
+            if (Fading.Step(-0.05f, SpriteMiniMenu, SpriteFon)) return;
+            ObjectPause.SetActive(true);
+            if (Sound == 1)
+                AudioListener.pause = false;
+            pusk = 0;
+            ObjectContunie.SetActive(false);
+            ObjectRestart.SetActive(false);
+            ObjectOutput.SetActive(false);
+        }
+        if (pusk == 2 && !Fading.Step(0.05f, SpriteBlack))
+            Application.LoadLevel(ThisScene);
+    }
 }

@@ -36,6 +36,35 @@ public class PlayerHPInt : MonoBehaviour
         PlayerPrefs.SetFloat("Pops", Pops);
     }
 
+    /// <summary>
+    /// Health falls by HitsDeleting each step, and while it falls the damage sound and camera effects are
+    /// on. Information moves along X by posHits times the share of health lost, from its position saved
+    /// once. At 0 the player goes off and explodes, once; when pusk is set the screen fades in and the
+    /// level LevelReload loads again.
+    /// </summary>
+    public void FixedUpdate()
+    {
+        if (SavePosYes == 0)
+        {
+            FloatTrans = new Vector2(Information.transform.position.x, Information.transform.position.y);
+            SavePosYes = 1;
+        }
+        if (Player.activeInHierarchy)
+            nawHits = nawHits - HitsDeleting;
+        SoundDelHp.SetActive(nawHits < savHits);
+        CameraEffects.SetActive(nawHits < savHits);
+        savHits = nawHits;
+        Information.transform.position = new Vector3(FloatTrans.x - posHits * (sumHits - nawHits) / sumHits, FloatTrans.y, Information.transform.position.z);
+        if (nawHits <= 0 && Player.activeInHierarchy)
+        {
+            Player.SetActive(false);
+            StartCoroutine(Reload());
+            StartCoroutine(minipusk());
+        }
+        if (pusk == 1 && !Fading.Step(0.05f, SpriteFon))
+            Application.LoadLevel(LevelReload);
+    }
+
     public IEnumerator Reload()
     {
         Explozion.SetActive(true);

@@ -35,8 +35,7 @@ public class PortFinish : MonoBehaviour
 			InformatorLoad = -1;
 			FinishStart.layer = 0;
 		}
-		// TransformZero is never set in this class, so this sequence runs only if it is changed
-		// elsewhere.
+		// TransformZero is set once the Player enters the open finish (OnTriggerEnter).
 		if (TransformZero == 1)
 		{
 			// Pins the player to the finish point on X/Z while the fade runs.
@@ -82,6 +81,18 @@ public class PortFinish : MonoBehaviour
 			{
 				LoadNewLewel();
 			}
+		}
+	}
+
+	/// <summary>
+	/// The Player entering the finish after it opened (InformatorLoad -1) starts the sequence, once.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.name == "Player" && InformatorLoad == -1 && OneChance == 0)
+		{
+			OneChance = 1;
+			TransformZero = 1;
 		}
 	}
 

@@ -58,6 +58,112 @@ public class LevelTests
         Host.Do("wait 0.1");
         Assert.Equal(0, Find("Finish").layer);
         Assert.Equal(-1, Find("Finish").GetComponent<PortFinish>().InformatorLoad);
+
+        Host.Do("enter Finish");
+        Host.Do("wait 0.1");
+        Assert.Equal(6, Position("Player").x);
+        Assert.Equal(6, Position("Player").z);
+        Host.Do("wait 3");
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(2, PlayerPrefs.GetFloat("LoadLevels"));
+        Engine.Load(0);
+        Engine.Step();
+        Assert.True(Find("Level2").activeInHierarchy);
+    }
+
+    [Fact]
+    public void AFinishEnteredBeforeItOpensDoesNothingAndProgressIsSavedOnlyWhenHigher()
+    {
+        Host.Do("enter Finish");
+        Host.Do("wait 3");
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(0, Position("Player").x);
+
+        PlayerPrefs.SetFloat("LoadLevels", 5);
+        foreach (string point in new[] { "Point1", "Point2", "Point3" }) Host.Do("enter " + point);
+        Host.Do("wait 0.1");
+        Host.Do("enter Finish");
+        Host.Do("wait 3");
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(5, PlayerPrefs.GetFloat("LoadLevels"));
+    }
+
+    [Fact]
+    public void HealthDrainsWhileHitAndAtZeroThePlayerExplodesAndTheLevelRestarts()
+    {
+        Host.Do("enter Border");
+        Host.Do("wait 0.1");
+        Assert.True(Find("SoundDelHp").activeInHierarchy);
+        Assert.True(Find("CameraEffects").activeInHierarchy);
+        Assert.Equal(-0.1f, Position("Information").x, 4);
+        Host.Do("leave Border");
+        Host.Do("wait 0.02");
+        Assert.False(Find("SoundDelHp").activeInHierarchy);
+        Assert.False(Find("CameraEffects").activeInHierarchy);
+
+        Host.Do("enter Border");
+        Host.Do("wait 2");
+        Assert.False(Find("Player").activeInHierarchy);
+        Assert.True(Find("Explozion").activeInHierarchy);
+        Assert.Equal(-2, Position("Information").x, 4);
+        Host.Do("wait 0.4");
+        Assert.False(Find("Hvost").activeInHierarchy);
+        Host.Do("wait 2.5");
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.True(Find("Player").activeInHierarchy);
+        Assert.False(Find("Explozion").activeInHierarchy);
+    }
+
+    [Fact]
+    public void PauseStopsTheGameContinueGoesOnRestartAndOutputLoadTheirScenes()
+    {
+        Host.Do("tap Pause");
+        Host.Do("wait 1");
+        Assert.False(Find("Pause").activeInHierarchy);
+        Assert.True(Find("Continue").activeInHierarchy);
+        Assert.True(Find("Restart").activeInHierarchy);
+        Assert.True(Find("Output").activeInHierarchy);
+        Assert.Equal(1, Find("SpriteMiniMenu").GetComponent<SpriteRenderer>().color.a);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(AudioListener.pause);
+        Host.Do("tilt 1 0");
+        Host.Do("wait 0.5");
+        Assert.Equal(0, Position("Player").x);
+
+        Host.Do("tap Continue");
+        Host.Do("wait 1");
+        Assert.True(Find("Pause").activeInHierarchy);
+        Assert.False(Find("Continue").activeInHierarchy);
+        Assert.False(Find("Output").activeInHierarchy);
+        Assert.False(AudioListener.pause);
+        Assert.True(Position("Player").x > 0);
+
+        Host.Do("tap Pause");
+        Host.Do("wait 1");
+        Host.Do("tap Restart");
+        Host.Do("wait 1");
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(Find("Pause").activeInHierarchy);
+
+        Host.Do("tap Pause");
+        Host.Do("wait 1");
+        Host.Do("tap Output");
+        Host.Do("wait 1");
+        Assert.Equal(0, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void ContinueWithTheSoundOffKeepsTheSoundPaused()
+    {
+        PlayerPrefs.SetFloat("SaveSound", 0);
+        Engine.Load(1);
+        Host.Do("tap Pause");
+        Host.Do("wait 1");
+        Host.Do("tap Continue");
+        Host.Do("wait 1");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(AudioListener.pause);
     }
 
     [Fact]
@@ -96,6 +202,24 @@ public class LevelTests
         Host.Do("wait 1.5");
         Assert.Equal(5, Position("BotOsnova").x);
         Assert.Equal(5, Position("BotOsnova").z);
+    }
+
+    [Fact]
+    public void AtHomeTheBotSlowsToAStopSoTheNextChaseStartsSlow()
+    {
+        Host.Do("enter BotZona");
+        Host.Do("wait 1.5");
+        Host.Do("leave BotZona");
+        Host.Do("wait 1.5");
+
+        Host.Do("enter BotZona");
+        float x = Position("BotOsnova").x;
+        Engine.Step();
+        Assert.True(System.MathF.Abs(x - Position("BotOsnova").x) < 0.05f);
+        Host.Do("wait 0.2");
+        x = Position("BotOsnova").x;
+        Engine.Step();
+        Assert.Equal(0.12f, x - Position("BotOsnova").x, 3);
     }
 
     [Fact]
