@@ -192,7 +192,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void TheBotChasesThePlayerInItsZoneAndWalksHome()
+    public void TheBotChasesWalksHomeAndSlowsToAStopSoTheNextChaseStartsSlow()
     {
         Host.Do("enter BotZona");
         Host.Do("wait 1.5");
@@ -202,15 +202,6 @@ public class LevelTests
         Host.Do("wait 1.5");
         Assert.Equal(5, Position("BotOsnova").x);
         Assert.Equal(5, Position("BotOsnova").z);
-    }
-
-    [Fact]
-    public void AtHomeTheBotSlowsToAStopSoTheNextChaseStartsSlow()
-    {
-        Host.Do("enter BotZona");
-        Host.Do("wait 1.5");
-        Host.Do("leave BotZona");
-        Host.Do("wait 1.5");
 
         Host.Do("enter BotZona");
         float x = Position("BotOsnova").x;
