@@ -84,9 +84,8 @@ namespace UnityEngine
             for (int i = 0; i < Math.Round(seconds / StepSeconds); i++) Step();
         }
 
-        internal static void StartRoutine(MonoBehaviour owner, IEnumerator routine) => Resume(owner, routine);
-
-        private static void Resume(MonoBehaviour owner, IEnumerator routine)
+        /// <summary>Runs the routine to its next yield and keeps it until its wait has passed.</summary>
+        internal static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
             if (!routine.MoveNext()) return;
             float wait = routine.Current is WaitForSeconds w ? w.seconds : 0;

@@ -77,7 +77,7 @@ namespace UnityEngine
     {
         private bool started;
 
-        public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);
+        public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
 
         /// <summary>Gets Start once before anything else, then the message, if the script has it.</summary>
         internal void Send(string methodName, object value = null)
