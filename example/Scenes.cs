@@ -46,8 +46,9 @@ public static class Scenes
         LanguageRender title = Add<LanguageRender>("Title");
         title.Loop = true;
         title.SpriteLoop = true;
-        Add<Exit>("Exit").sett = 1;
+        Add<Exit>("Exit");
         Add<Exit>("HelpPage").sett = 2;
+        Add<Exit>("HelpClose").sett = 1;
         Add<Assess>("AssesNo").No = true;
         Add<Assess>("AssesYes").Yes = true;
         Add<NextList>("Next").ThisNext = true;
@@ -58,6 +59,8 @@ public static class Scenes
         Add<LightMenu>("LightObj").BigCircle = true;
         Add<BlurEffects>("Blur");
         Wire();
+        for (int n = 1; n <= 64; n++) Parent("Level" + n, "Lelels_" + ((n - 1) / 16 + 1));
+        Parent("HelpClose", "hhllp");
         string[] grids = { "Lelels_1", "Lelels_2", "Lelels_3", "Lelels_4" };
         Off(grids.Concat(new[] { "Next", "Back", "AssesNo", "AssesYes", "hhllp" }));
         Clear(grids.Concat(new[] { "LevelsSprGrid_1", "LevelsSprGrid_2", "LevelsSprGrid_3", "LevelsSprGrid_4" })
@@ -150,6 +153,9 @@ public static class Scenes
         if (field.StartsWith("Glevels_")) return "Lelels_" + field.Substring(8);
         return SameObject.TryGetValue(field, out string name) ? name : field;
     }
+
+    /// <summary>Nests the child under the parent, as the scene does.</summary>
+    private static void Parent(string child, string parent) => Engine.Find(child).transform.parent = Engine.Find(parent).transform;
 
     private static void Off(IEnumerable<string> names)
     {

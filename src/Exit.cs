@@ -52,7 +52,7 @@ public class Exit : MonoBehaviour
     void OnMouseDown()
     {
         // sett selects which panel this button shows: 1 shows cannvas and hides hhllp, 2 does the
-        // reverse, any other value leaves both as they are.
+        // reverse; any other value (0) leaves both as they are and is the exit button.
         if (sett == 1)
         {
             cannvas.SetActive(true);
@@ -63,6 +63,7 @@ public class Exit : MonoBehaviour
             cannvas.SetActive(false);
             hhllp.SetActive(true);
         }
+        if (sett == 1 || sett == 2) { return; }
         {
             // A Play sprite at alpha 0.87 or below counts as not yet shown, so taps during a fade
             // are ignored.

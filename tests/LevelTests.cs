@@ -68,7 +68,7 @@ public class LevelTests
         Assert.Equal(2, PlayerPrefs.GetFloat("LoadLevels"));
         Engine.Load(0);
         Engine.Step();
-        Assert.True(Find("Level2").activeInHierarchy);
+        Assert.True(Find("Level2").activeSelf);
     }
 
     [Fact]

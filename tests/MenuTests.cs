@@ -15,15 +15,15 @@ public class MenuTests
     [Fact]
     public void LevelButtonsOpenUpToTheSavedProgress()
     {
-        Assert.True(Find("Level1").activeInHierarchy);
-        Assert.False(Find("Level2").activeInHierarchy);
+        Assert.True(Find("Level1").activeSelf);
+        Assert.False(Find("Level2").activeSelf);
 
         PlayerPrefs.SetFloat("LoadLevels", 5);
         Engine.Load(0);
         Engine.Step();
-        Assert.True(Find("Level5").activeInHierarchy);
-        Assert.False(Find("Level6").activeInHierarchy);
-        Assert.False(Find("Level64").activeInHierarchy);
+        Assert.True(Find("Level5").activeSelf);
+        Assert.False(Find("Level6").activeSelf);
+        Assert.False(Find("Level64").activeSelf);
     }
 
     [Fact]
@@ -172,12 +172,14 @@ public class MenuTests
     [Fact]
     public void ALevelButtonFadesTheGridsAndLoadsItsLevel()
     {
-        Host.Do("tap Level1");
+        PlayerPrefs.SetFloat("LoadLevels", 17);
+        Engine.Load(0);
+        Host.Do("tap Play");
+        Host.Do("wait 2");
+        Assert.Equal("Level17 is off", Host.Do("tap Level17"));
         Host.Do("wait 2");
         Assert.Equal(0, Application.loadedLevel);
 
-        Host.Do("tap Play");
-        Host.Do("wait 2");
         Host.Do("tap Level1");
         Host.Do("wait 0.5");
         Assert.Equal(0, Alpha("Lelels_1"));
@@ -189,11 +191,20 @@ public class MenuTests
     }
 
     [Fact]
-    public void ExitSwitchesThePanelsAndFadesTheMenuIntoTheRateDialog()
+    public void HelpSwitchesThePanelsAndExitFadesTheMenuIntoTheRateDialog()
     {
-        Host.Do("tap Exit");
+        Host.Do("tap HelpPage");
+        Host.Do("wait 2");
+        Assert.True(Find("hhllp").activeInHierarchy);
+        Assert.False(Find("cannvas").activeInHierarchy);
+        Assert.True(Find("PlayGo").activeInHierarchy);
+        Assert.Equal(1, Alpha("Play"));
+        Assert.False(Find("AssesNo").activeInHierarchy);
+        Host.Do("tap HelpClose");
         Assert.True(Find("cannvas").activeInHierarchy);
-        Assert.False(Find("hhllp").activeInHierarchy);
+        Assert.False(Find("HelpClose").activeInHierarchy);
+
+        Host.Do("tap Exit");
         Host.Do("wait 2");
         Assert.False(Find("PlayGo").activeInHierarchy);
         Assert.False(Find("ExitGo").activeInHierarchy);
@@ -201,10 +212,6 @@ public class MenuTests
         Assert.True(Find("AssesNo").activeInHierarchy);
         Assert.True(Find("AssesYes").activeInHierarchy);
         Assert.Equal(1, Alpha("Asses"));
-
-        Host.Do("tap HelpPage");
-        Assert.True(Find("hhllp").activeInHierarchy);
-        Assert.False(Find("cannvas").activeInHierarchy);
     }
 
     [Fact]

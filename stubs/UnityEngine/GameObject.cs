@@ -28,7 +28,10 @@ namespace UnityEngine
 
         public Transform transform => GetComponent<Transform>();
 
-        public bool activeInHierarchy => active;
+        public bool activeSelf => active;
+
+        /// <summary>Its own state and all of its parents'.</summary>
+        public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value) => active = value;
 
@@ -51,7 +54,7 @@ namespace UnityEngine
         /// <summary>Calls the method of that name, public or not, on each script; an inactive object gets none.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            if (!active) return;
+            if (!activeInHierarchy) return;
             foreach (MonoBehaviour script in GetComponents<MonoBehaviour>())
                 script.Send(methodName, value);
         }
@@ -103,6 +106,7 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Vector3 eulerAngles;
+        public Transform parent;
 
         public void Rotate(float x, float y, float z)
         {
