@@ -56,8 +56,12 @@ public static class Host
         foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy))
         {
             text.Append($"{o.name} {o.transform.position} layer {o.layer}");
+            Vector3 turn = o.transform.eulerAngles;
+            if (turn.x != 0 || turn.y != 0 || turn.z != 0) text.Append($" rotation {turn}");
             SpriteRenderer sprite = o.GetComponent<SpriteRenderer>();
             if (sprite != null) text.Append($" alpha {sprite.color.a:0.##}{(sprite.sprite == null ? "" : " sprite " + sprite.sprite.name)}");
+            ParticleSystem particles = o.GetComponent<ParticleSystem>();
+            if (particles != null) text.Append($" start colour {particles.startColor.r:0.##} {particles.startColor.g:0.##} {particles.startColor.b:0.##}");
             text.AppendLine();
         }
         text.AppendLine("prefs: " + string.Join(", ", PlayerPrefs.All.Select(p => $"{p.Key} {p.Value}")));

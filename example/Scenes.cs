@@ -85,7 +85,7 @@ public static class Scenes
         }
         Add<NextLevels>("ObjectCreatFinish").ApLevels = 3;
         PortFinish finish = Add<PortFinish>("Finish");
-        finish.LevelNext = n + 1;
+        finish.LevelNext = n == 64 ? 0 : n + 1;
         finish.transform.position = new Vector3(6, 0, 6);
         finish.gameObject.layer = 8;
         Add<Border>("Border").DelHP = 1;

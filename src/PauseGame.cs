@@ -60,7 +60,8 @@ public class PauseGame : MonoBehaviour
     /// pusk 1 (pause): the mini menu's buttons come on (coll 1) and it fades in, then the game and its
     /// sound stop and the pause button, which runs this, goes off. pusk -1 (continue): the mini menu fades
     /// out, the pause button comes on, the sound comes back when it is on in the settings, and the
-    /// mini menu's buttons go off. pusk 2 (restart, output): the screen fades to black and ThisScene loads.
+    /// mini menu's buttons go off. pusk 2 (restart, output): the screen fades to black, the sound comes back
+    /// as on continue, and ThisScene loads.
     /// </summary>
     void FixedUpdate()
     {
@@ -91,6 +92,10 @@ public class PauseGame : MonoBehaviour
             ObjectOutput.SetActive(false);
         }
         if (pusk == 2 && !Fading.Step(0.05f, SpriteBlack))
+        {
+            if (Sound == 1)
+                AudioListener.pause = false;
             Application.LoadLevel(ThisScene);
+        }
     }
 }

@@ -72,7 +72,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void AFinishEnteredBeforeItOpensDoesNothingAndProgressIsSavedOnlyWhenHigher()
+    public void AFinishEnteredBeforeItOpensDoesNothingProgressIsSavedOnlyWhenHigherAndTheLastLeadsToTheMenu()
     {
         Host.Do("enter Finish");
         Host.Do("wait 3");
@@ -86,6 +86,14 @@ public class LevelTests
         Host.Do("wait 3");
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(5, PlayerPrefs.GetFloat("LoadLevels"));
+
+        Engine.Load(64);
+        foreach (string point in new[] { "Point1", "Point2", "Point3" }) Host.Do("enter " + point);
+        Host.Do("wait 0.1");
+        Host.Do("enter Finish");
+        Host.Do("wait 3");
+        Assert.Equal(0, Application.loadedLevel);
+        Assert.NotNull(Find("Play"));
     }
 
     [Fact]
@@ -144,6 +152,7 @@ public class LevelTests
         Host.Do("wait 1");
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(1, Time.timeScale);
+        Assert.False(AudioListener.pause);
         Assert.True(Find("Pause").activeInHierarchy);
 
         Host.Do("tap Pause");
