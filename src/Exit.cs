@@ -58,12 +58,12 @@ public class Exit : MonoBehaviour
             cannvas.SetActive(true);
             hhllp.SetActive(false);
         }
-        if (sett == 2)
+        else if (sett == 2)
         {
             cannvas.SetActive(false);
             hhllp.SetActive(true);
         }
-        if (sett == 1 || sett == 2) { return; }
+        else
         {
             // A Play sprite at alpha 0.87 or below counts as not yet shown, so taps during a fade
             // are ignored.

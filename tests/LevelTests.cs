@@ -80,20 +80,22 @@ public class LevelTests
         Assert.Equal(0, Position("Player").x);
 
         PlayerPrefs.SetFloat("LoadLevels", 5);
-        foreach (string point in new[] { "Point1", "Point2", "Point3" }) Host.Do("enter " + point);
-        Host.Do("wait 0.1");
-        Host.Do("enter Finish");
-        Host.Do("wait 3");
+        CollectThePointsAndEnterTheFinish();
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(5, PlayerPrefs.GetFloat("LoadLevels"));
 
         Engine.Load(64);
+        CollectThePointsAndEnterTheFinish();
+        Assert.Equal(0, Application.loadedLevel);
+        Assert.NotNull(Find("Play"));
+    }
+
+    private static void CollectThePointsAndEnterTheFinish()
+    {
         foreach (string point in new[] { "Point1", "Point2", "Point3" }) Host.Do("enter " + point);
         Host.Do("wait 0.1");
         Host.Do("enter Finish");
         Host.Do("wait 3");
-        Assert.Equal(0, Application.loadedLevel);
-        Assert.NotNull(Find("Play"));
     }
 
     [Fact]
