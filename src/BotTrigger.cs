@@ -90,9 +90,9 @@ public class BotTrigger : MonoBehaviour
 	/// </summary>
 	public virtual void PuskAttak()
 	{
-		// Strict comparisons mean no block fires when the bot is level with the player on either
-		// axis, so it stalls on that line.
-		if (!(BotOsnova.transform.position.x <= Player.transform.position.x) && !(BotOsnova.transform.position.z <= Player.transform.position.z))
+		// The first and third blocks also take a bot that is level with the player on an axis, so
+		// it does not stall on that line.
+		if (!(BotOsnova.transform.position.x < Player.transform.position.x) && !(BotOsnova.transform.position.z < Player.transform.position.z))
 		{
 			float a = BotOsnova.transform.position.x - Speed;
 			Vector3 b = BotOsnova.transform.position;
@@ -114,7 +114,7 @@ public class BotTrigger : MonoBehaviour
 			h.z = g;
 			BotOsnova.transform.position = h;
 		}
-		if (!(BotOsnova.transform.position.x >= Player.transform.position.x) && !(BotOsnova.transform.position.z >= Player.transform.position.z))
+		if (!(BotOsnova.transform.position.x > Player.transform.position.x) && !(BotOsnova.transform.position.z > Player.transform.position.z))
 		{
 			float i = BotOsnova.transform.position.x + Speed;
 			Vector3 j = BotOsnova.transform.position;
@@ -150,7 +150,8 @@ public class BotTrigger : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Walks back toward the home point with the same diagonal quadrant moves as the chase.
+	/// Walks back toward the home point with the same diagonal quadrant moves as the chase; the
+	/// second and fourth blocks also take a bot that is level with home on an axis.
 	/// </summary>
 	public virtual void StopAttak()
 	{
@@ -165,7 +166,7 @@ public class BotTrigger : MonoBehaviour
 			d.z = c;
 			BotOsnova.transform.position = d;
 		}
-		if (!(BotOsnova.transform.position.x <= StartPositionX) && !(BotOsnova.transform.position.z <= StartPositionZ))
+		if (!(BotOsnova.transform.position.x < StartPositionX) && !(BotOsnova.transform.position.z < StartPositionZ))
 		{
 			float e = BotOsnova.transform.position.x - Speed;
 			Vector3 f = BotOsnova.transform.position;
@@ -187,7 +188,7 @@ public class BotTrigger : MonoBehaviour
 			l.z = k;
 			BotOsnova.transform.position = l;
 		}
-		if (!(BotOsnova.transform.position.x >= StartPositionX) && !(BotOsnova.transform.position.z >= StartPositionZ))
+		if (!(BotOsnova.transform.position.x > StartPositionX) && !(BotOsnova.transform.position.z > StartPositionZ))
 		{
 			float m = BotOsnova.transform.position.x + Speed;
 			Vector3 n = BotOsnova.transform.position;

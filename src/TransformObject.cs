@@ -57,9 +57,9 @@ public class TransformObject : MonoBehaviour
 		// to the object is recorded once in SavePos.
 		if (RegistrationBool == 0)
 		{
-			// Strict comparisons leave SavePos unchanged when the object is exactly level with the
-			// target on an axis.
-			if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
+			// The first and third checks also take an object that is level with the target on an
+			// axis, so a new target always sets SavePos.
+			if (!(ObjectTransform.transform.position.x < ThisBazaPosition.x) && !(ObjectTransform.transform.position.z < ThisBazaPosition.z))
 			{
 				SavePos = 1;
 				Deactiv();
@@ -69,7 +69,7 @@ public class TransformObject : MonoBehaviour
 				SavePos = 2;
 				Deactiv();
 			}
-			if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
+			if (!(ObjectTransform.transform.position.x > ThisBazaPosition.x) && !(ObjectTransform.transform.position.z > ThisBazaPosition.z))
 			{
 				SavePos = 3;
 				Deactiv();

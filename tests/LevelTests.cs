@@ -222,20 +222,40 @@ public class LevelTests
         x = Position("BotOsnova").x;
         Engine.Step();
         Assert.Equal(0.12f, x - Position("BotOsnova").x, 3);
+
+        // Level with the player, and then with home, on X, the bot still comes and goes.
+        Host.Do("leave BotZona");
+        Host.Do("wait 1.5");
+        Find("Player").transform.position = new Vector3(5, 0, 0);
+        Host.Do("enter BotZona");
+        Host.Do("wait 1.5");
+        Assert.True(Position("BotOsnova").z < 0.3f);
+        Host.Do("leave BotZona");
+        Host.Do("wait 1.5");
+        Assert.Equal(5, Position("BotOsnova").z);
     }
 
     [Fact]
     public void ThePatrolVisitsItsTenWaypointsInTurn()
     {
         Vector3[] waypoints = Scenes.Waypoints();
-        var visited = new System.Collections.Generic.List<int>();
-        for (int step = 0; step < 400 && visited.Count < 11; step++)
+        string Visits()
         {
-            Engine.Step();
-            Vector3 at = Position("Patrol");
-            int near = Enumerable.Range(0, 10).FirstOrDefault(k => System.MathF.Abs(at.x - waypoints[k].x) < 0.2f && System.MathF.Abs(at.z - waypoints[k].z) < 0.2f, -1);
-            if (near >= 0 && (visited.Count == 0 || visited[^1] != near)) visited.Add(near);
+            var visited = new System.Collections.Generic.List<int>();
+            for (int step = 0; step < 400 && visited.Count < 11; step++)
+            {
+                Engine.Step();
+                Vector3 at = Position("Patrol");
+                int near = Enumerable.Range(0, 10).FirstOrDefault(k => System.MathF.Abs(at.x - waypoints[k].x) < 0.2f && System.MathF.Abs(at.z - waypoints[k].z) < 0.2f, -1);
+                if (near >= 0 && (visited.Count == 0 || visited[^1] != near)) visited.Add(near);
+            }
+            return string.Join(" ", visited);
         }
-        Assert.Equal("2 3 4 5 6 7 8 9 0 1 2", string.Join(" ", visited));
+        Assert.Equal("2 3 4 5 6 7 8 9 0 1 2", Visits());
+
+        // Placed level with its first target on X, the patrol still walks to it.
+        Engine.Load(1);
+        Find("Patrol").transform.position = new Vector3(waypoints[2].x, 0, -1);
+        Assert.Equal("2 3 4 5 6 7 8 9 0 1 2", Visits());
     }
 }
