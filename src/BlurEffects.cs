@@ -17,9 +17,8 @@ public class BlurEffects : MonoBehaviour
 		{
 			if (!(BlurSprite.color.a >= 1))
 			{
-				float a = BlurSprite.color.a + 0.017f;
 				Color b = BlurSprite.color;
-				b.a = a;
+				b.a += 0.017f;
 				BlurSprite.color = b;
 			}
 			else

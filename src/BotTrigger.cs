@@ -94,46 +94,38 @@ public class BotTrigger : MonoBehaviour
 		// it does not stall on that line.
 		if (!(BotOsnova.transform.position.x < Player.transform.position.x) && !(BotOsnova.transform.position.z < Player.transform.position.z))
 		{
-			float a = BotOsnova.transform.position.x - Speed;
 			Vector3 b = BotOsnova.transform.position;
-			b.x = a;
+			b.x -= Speed;
 			BotOsnova.transform.position = b;
-			float c = BotOsnova.transform.position.z - Speed;
 			Vector3 d = BotOsnova.transform.position;
-			d.z = c;
+			d.z -= Speed;
 			BotOsnova.transform.position = d;
 		}
 		if (!(BotOsnova.transform.position.x <= Player.transform.position.x) && !(BotOsnova.transform.position.z >= Player.transform.position.z))
 		{
-			float e = BotOsnova.transform.position.x - Speed;
 			Vector3 f = BotOsnova.transform.position;
-			f.x = e;
+			f.x -= Speed;
 			BotOsnova.transform.position = f;
-			float g = BotOsnova.transform.position.z + Speed;
 			Vector3 h = BotOsnova.transform.position;
-			h.z = g;
+			h.z += Speed;
 			BotOsnova.transform.position = h;
 		}
 		if (!(BotOsnova.transform.position.x > Player.transform.position.x) && !(BotOsnova.transform.position.z > Player.transform.position.z))
 		{
-			float i = BotOsnova.transform.position.x + Speed;
 			Vector3 j = BotOsnova.transform.position;
-			j.x = i;
+			j.x += Speed;
 			BotOsnova.transform.position = j;
-			float k = BotOsnova.transform.position.z + Speed;
 			Vector3 l = BotOsnova.transform.position;
-			l.z = k;
+			l.z += Speed;
 			BotOsnova.transform.position = l;
 		}
 		if (!(BotOsnova.transform.position.x >= Player.transform.position.x) && !(BotOsnova.transform.position.z <= Player.transform.position.z))
 		{
-			float o = BotOsnova.transform.position.x + Speed;
 			Vector3 p = BotOsnova.transform.position;
-			p.x = o;
+			p.x += Speed;
 			BotOsnova.transform.position = p;
-			float q = BotOsnova.transform.position.z - Speed;
 			Vector3 r = BotOsnova.transform.position;
-			r.z = q;
+			r.z -= Speed;
 			BotOsnova.transform.position = r;
 		}
 	}
@@ -157,46 +149,38 @@ public class BotTrigger : MonoBehaviour
 	{
 		if (!(BotOsnova.transform.position.x <= StartPositionX) && !(BotOsnova.transform.position.z >= StartPositionZ))
 		{
-			float a = BotOsnova.transform.position.x - Speed;
 			Vector3 b = BotOsnova.transform.position;
-			b.x = a;
+			b.x -= Speed;
 			BotOsnova.transform.position = b;
-			float c = BotOsnova.transform.position.z + Speed;
 			Vector3 d = BotOsnova.transform.position;
-			d.z = c;
+			d.z += Speed;
 			BotOsnova.transform.position = d;
 		}
 		if (!(BotOsnova.transform.position.x < StartPositionX) && !(BotOsnova.transform.position.z < StartPositionZ))
 		{
-			float e = BotOsnova.transform.position.x - Speed;
 			Vector3 f = BotOsnova.transform.position;
-			f.x = e;
+			f.x -= Speed;
 			BotOsnova.transform.position = f;
-			float g = BotOsnova.transform.position.z - Speed;
 			Vector3 h = BotOsnova.transform.position;
-			h.z = g;
+			h.z -= Speed;
 			BotOsnova.transform.position = h;
 		}
 		if (!(BotOsnova.transform.position.x >= StartPositionX) && !(BotOsnova.transform.position.z <= StartPositionZ))
 		{
-			float i = BotOsnova.transform.position.x + Speed;
 			Vector3 j = BotOsnova.transform.position;
-			j.x = i;
+			j.x += Speed;
 			BotOsnova.transform.position = j;
-			float k = BotOsnova.transform.position.z - Speed;
 			Vector3 l = BotOsnova.transform.position;
-			l.z = k;
+			l.z -= Speed;
 			BotOsnova.transform.position = l;
 		}
 		if (!(BotOsnova.transform.position.x > StartPositionX) && !(BotOsnova.transform.position.z > StartPositionZ))
 		{
-			float m = BotOsnova.transform.position.x + Speed;
 			Vector3 n = BotOsnova.transform.position;
-			n.x = m;
+			n.x += Speed;
 			BotOsnova.transform.position = n;
-			float o = BotOsnova.transform.position.z + Speed;
 			Vector3 p = BotOsnova.transform.position;
-			p.z = o;
+			p.z += Speed;
 			BotOsnova.transform.position = p;
 		}
 		// Arrival is a box of half-width 2 * SpeedMax around home; with SpeedMax 0.1 the bot must
@@ -213,13 +197,11 @@ public class BotTrigger : MonoBehaviour
 
 	public virtual void Normalized()
 	{
-		float a = BotZona.transform.position.x;
 		Vector3 b = BotOsnova.transform.position;
-		b.x = a;
+		b.x = BotZona.transform.position.x;
 		BotOsnova.transform.position = b;
-		float c = BotZona.transform.position.z;
 		Vector3 d = BotOsnova.transform.position;
-		d.z = c;
+		d.z = BotZona.transform.position.z;
 		BotOsnova.transform.position = d;
 	}
 

@@ -11,9 +11,8 @@ public class FonBar : MonoBehaviour
 	{
 		if (!(FonStart.color.a <= 0))
 		{
-			float a = FonStart.color.a - 0.037f;
 			Color b = FonStart.color;
-			b.a = a;
+			b.a -= 0.037f;
 			FonStart.color = b;
 		}
 	}

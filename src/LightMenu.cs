@@ -21,9 +21,8 @@ public class LightMenu : MonoBehaviour
 				// corner by up to 0.17.
 				if (!(LightObj.transform.position.x >= 3))
 				{
-					float a = LightObj.transform.position.x + 0.17f;
 					Vector3 b = LightObj.transform.position;
-					b.x = a;
+					b.x += 0.17f;
 					LightObj.transform.position = b;
 				}
 				else
@@ -35,9 +34,8 @@ public class LightMenu : MonoBehaviour
 			{
 				if (!(LightObj.transform.position.y <= -3))
 				{
-					float c = LightObj.transform.position.y - 0.17f;
 					Vector3 d = LightObj.transform.position;
-					d.y = c;
+					d.y -= 0.17f;
 					LightObj.transform.position = d;
 				}
 				else
@@ -49,9 +47,8 @@ public class LightMenu : MonoBehaviour
 			{
 				if (!(LightObj.transform.position.x <= -3))
 				{
-					float e = LightObj.transform.position.x - 0.17f;
 					Vector3 f = LightObj.transform.position;
-					f.x = e;
+					f.x -= 0.17f;
 					LightObj.transform.position = f;
 				}
 				else
@@ -66,9 +63,8 @@ public class LightMenu : MonoBehaviour
 			}
 			if (!(LightObj.transform.position.y >= 3))
 			{
-				float g = LightObj.transform.position.y + 0.17f;
 				Vector3 h = LightObj.transform.position;
-				h.y = g;
+				h.y += 0.17f;
 				LightObj.transform.position = h;
 			}
 			else

@@ -39,42 +39,36 @@ public class PortFinish : MonoBehaviour
 		if (TransformZero == 1)
 		{
 			// Pins the player to the finish point on X/Z while the fade runs.
-			float a = FinishStart.transform.position.x;
 			Vector3 b = PlayerObject.transform.position;
-			b.x = a;
+			b.x = FinishStart.transform.position.x;
 			PlayerObject.transform.position = b;
-			float c = FinishStart.transform.position.z;
 			Vector3 d = PlayerObject.transform.position;
-			d.z = c;
+			d.z = FinishStart.transform.position.z;
 			PlayerObject.transform.position = d;
 			// Darkens the particle color 0.03 per channel per step; the black overlay fades in
 			// only after blue reaches 0.
 			if (!(LittlePlayer.startColor.r <= 0))
 			{
-				float e = LittlePlayer.startColor.r - 0.03f;
 				Color f = LittlePlayer.startColor;
-				f.r = e;
+				f.r -= 0.03f;
 				LittlePlayer.startColor = f;
 			}
 			if (!(LittlePlayer.startColor.g <= 0))
 			{
-				float g = LittlePlayer.startColor.g - 0.03f;
 				Color h = LittlePlayer.startColor;
-				h.g = g;
+				h.g -= 0.03f;
 				LittlePlayer.startColor = h;
 			}
 			if (!(LittlePlayer.startColor.b <= 0))
 			{
-				float i = LittlePlayer.startColor.b - 0.03f;
 				Color j = LittlePlayer.startColor;
-				j.b = i;
+				j.b -= 0.03f;
 				LittlePlayer.startColor = j;
 			}
 			else if (!(BlackFon.color.a >= 1))
 			{
-				float k = BlackFon.color.a + 0.05f;
 				Color l = BlackFon.color;
-				l.a = k;
+				l.a += 0.05f;
 				BlackFon.color = l;
 			}
 			else

@@ -84,22 +84,19 @@ public class TransformObject : MonoBehaviour
 		{
 			if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
 			{
-				float a = ObjectTransform.transform.position.x - Speed;
 				Vector3 b = ObjectTransform.transform.position;
-				b.x = a;
+				b.x -= Speed;
 				ObjectTransform.transform.position = b;
-				float c = ObjectTransform.transform.position.z - Speed;
 				Vector3 d = ObjectTransform.transform.position;
-				d.z = c;
+				d.z -= Speed;
 				ObjectTransform.transform.position = d;
 			}
 			else
 			{
 				if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x))
 				{
-					float e = ObjectTransform.transform.position.x - Speed;
 					Vector3 f = ObjectTransform.transform.position;
-					f.x = e;
+					f.x -= Speed;
 					ObjectTransform.transform.position = f;
 				}
 				else
@@ -110,9 +107,8 @@ public class TransformObject : MonoBehaviour
 				}
 				if (!(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
 				{
-					float g = ObjectTransform.transform.position.z - Speed;
 					Vector3 h = ObjectTransform.transform.position;
-					h.z = g;
+					h.z -= Speed;
 					ObjectTransform.transform.position = h;
 				}
 				else
@@ -126,22 +122,19 @@ public class TransformObject : MonoBehaviour
 		{
 			if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
 			{
-				float i = ObjectTransform.transform.position.x - Speed;
 				Vector3 j = ObjectTransform.transform.position;
-				j.x = i;
+				j.x -= Speed;
 				ObjectTransform.transform.position = j;
-				float k = ObjectTransform.transform.position.z + Speed;
 				Vector3 l = ObjectTransform.transform.position;
-				l.z = k;
+				l.z += Speed;
 				ObjectTransform.transform.position = l;
 			}
 			else
 			{
 				if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x))
 				{
-					float m = ObjectTransform.transform.position.x - Speed;
 					Vector3 n = ObjectTransform.transform.position;
-					n.x = m;
+					n.x -= Speed;
 					ObjectTransform.transform.position = n;
 				}
 				else
@@ -151,9 +144,8 @@ public class TransformObject : MonoBehaviour
 				}
 				if (!(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
 				{
-					float o = ObjectTransform.transform.position.z + Speed;
 					Vector3 p = ObjectTransform.transform.position;
-					p.z = o;
+					p.z += Speed;
 					ObjectTransform.transform.position = p;
 				}
 				else
@@ -167,22 +159,19 @@ public class TransformObject : MonoBehaviour
 		{
 			if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
 			{
-				float q = ObjectTransform.transform.position.x + Speed;
 				Vector3 r = ObjectTransform.transform.position;
-				r.x = q;
+				r.x += Speed;
 				ObjectTransform.transform.position = r;
-				float s = ObjectTransform.transform.position.z + Speed;
 				Vector3 t = ObjectTransform.transform.position;
-				t.z = s;
+				t.z += Speed;
 				ObjectTransform.transform.position = t;
 			}
 			else
 			{
 				if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x))
 				{
-					float u = ObjectTransform.transform.position.x + Speed;
 					Vector3 v = ObjectTransform.transform.position;
-					v.x = u;
+					v.x += Speed;
 					ObjectTransform.transform.position = v;
 				}
 				else
@@ -192,9 +181,8 @@ public class TransformObject : MonoBehaviour
 				}
 				if (!(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
 				{
-					float w = ObjectTransform.transform.position.z + Speed;
 					Vector3 x = ObjectTransform.transform.position;
-					x.z = w;
+					x.z += Speed;
 					ObjectTransform.transform.position = x;
 				}
 				else
@@ -211,21 +199,18 @@ public class TransformObject : MonoBehaviour
 		}
 		if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
 		{
-			float y = ObjectTransform.transform.position.x + Speed;
 			Vector3 z = ObjectTransform.transform.position;
-			z.x = y;
+			z.x += Speed;
 			ObjectTransform.transform.position = z;
-			float aa = ObjectTransform.transform.position.z - Speed;
 			Vector3 ab = ObjectTransform.transform.position;
-			ab.z = aa;
+			ab.z -= Speed;
 			ObjectTransform.transform.position = ab;
 			return;
 		}
 		if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x))
 		{
-			float ac = ObjectTransform.transform.position.x + Speed;
 			Vector3 ad = ObjectTransform.transform.position;
-			ad.x = ac;
+			ad.x += Speed;
 			ObjectTransform.transform.position = ad;
 		}
 		else
@@ -235,9 +220,8 @@ public class TransformObject : MonoBehaviour
 		}
 		if (!(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
 		{
-			float ae = ObjectTransform.transform.position.z - Speed;
 			Vector3 af = ObjectTransform.transform.position;
-			af.z = ae;
+			af.z -= Speed;
 			ObjectTransform.transform.position = af;
 		}
 		else
