@@ -18,9 +18,9 @@ public class Border : MonoBehaviour
 	{
 		if (other.gameObject.name == "Player")
 		{
-			// ObjectCenter must carry a PlayerHPInt component, or this cast yields null and the
+			// ObjectCenter must carry a PlayerHPInt component, or GetComponent yields null and the
 			// next line throws.
-			PlayerHPInt playerHPInt = (PlayerHPInt)ObjectCenter.GetComponent(typeof(PlayerHPInt));
+			PlayerHPInt playerHPInt = ObjectCenter.GetComponent<PlayerHPInt>();
 			playerHPInt.HitsDeleting = DelHP;
 		}
 	}
@@ -29,7 +29,7 @@ public class Border : MonoBehaviour
 	{
 		if (other.gameObject.name == "Player")
 		{
-			PlayerHPInt playerHPInt = (PlayerHPInt)ObjectCenter.GetComponent(typeof(PlayerHPInt));
+			PlayerHPInt playerHPInt = ObjectCenter.GetComponent<PlayerHPInt>();
 			// Leaving the trigger zeroes the drain, whatever another hazard may have set
 			// meanwhile.
 			playerHPInt.HitsDeleting = 0;

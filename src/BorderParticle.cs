@@ -24,17 +24,17 @@ public class BorderParticle : MonoBehaviour
 			StartCoroutine(OffEffects());
 			if (ThisLine)
 			{
-				PlayerTrans playerTrans = (PlayerTrans)ObjectPlayer.GetComponent(typeof(PlayerTrans));
+				PlayerTrans playerTrans = ObjectPlayer.GetComponent<PlayerTrans>();
 				playerTrans.SpeedZero = 1;
-				PlayerHPInt playerHPInt = (PlayerHPInt)ObjectCenter.GetComponent(typeof(PlayerHPInt));
+				PlayerHPInt playerHPInt = ObjectCenter.GetComponent<PlayerHPInt>();
 				// Line hazards add to the current drain, so hits stack; other hazards overwrite it
 				// instead.
 				playerHPInt.HitsDeleting = playerHPInt.HitsDeleting + DelHP;
 			}
 			else
 			{
-				PlayerHPInt playerHPInt2 = (PlayerHPInt)ObjectCenter.GetComponent(typeof(PlayerHPInt));
-				playerHPInt2.HitsDeleting = DelHP;
+				PlayerHPInt playerHPInt = ObjectCenter.GetComponent<PlayerHPInt>();
+				playerHPInt.HitsDeleting = DelHP;
 				Handheld.Vibrate();
 			}
 		}
@@ -51,8 +51,8 @@ public class BorderParticle : MonoBehaviour
 		BlokEffects = 0;
 		if (!ThisLine)
 		{
-			PlayerHPInt Delet = (PlayerHPInt)ObjectCenter.GetComponent(typeof(PlayerHPInt));
-			Delet.HitsDeleting = 0;
+			PlayerHPInt playerHPInt = ObjectCenter.GetComponent<PlayerHPInt>();
+			playerHPInt.HitsDeleting = 0;
 		}
 	}
 

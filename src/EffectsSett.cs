@@ -56,13 +56,13 @@ public class EffectsSett : MonoBehaviour
 		{
 			EffectsYes.SetActive(false);
 			EffectsNo.SetActive(true);
-			((FonRotation)RotationSpace.GetComponent(typeof(FonRotation))).enabled = false;
+			RotationSpace.GetComponent<FonRotation>().enabled = false;
 		}
 		else
 		{
 			EffectsYes.SetActive(true);
 			EffectsNo.SetActive(false);
-			((FonRotation)RotationSpace.GetComponent(typeof(FonRotation))).enabled = true;
+			RotationSpace.GetComponent<FonRotation>().enabled = true;
 		}
 	}
 

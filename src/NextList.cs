@@ -125,29 +125,27 @@ public class NextList : MonoBehaviour
     /// </summary>
     void OnMouseDown()
     {
-        // x is only compared with activeInHierarchy, so each check means "this grid is active".
-        bool x = true;
         // Next pages forward from grids 1 to 3: pusk is 1, 2 or 3 for the grid being left. Grid 4
         // has no forward step.
         if (ThisNext == true)
         {
             // The checks are not exclusive; if two grids met both tests, the later one would set
             // pusk last.
-            if ((Lelels_1.activeInHierarchy == x))
+            if (Lelels_1.activeInHierarchy)
                 if (Glevels_1.color.a > 0.9f)
                 {
                     coll = 0;
                     pusk = 1;
                 }
 
-            if (Lelels_2.activeInHierarchy == x)
+            if (Lelels_2.activeInHierarchy)
                 if (Glevels_2.color.a > 0.9f)
                 {
                     coll = 0;
                     pusk = 2;
                 }
 
-            if (Lelels_3.activeInHierarchy == x)
+            if (Lelels_3.activeInHierarchy)
                 if (Glevels_3.color.a > 0.9f)
                 {
                     coll = 0;
@@ -158,21 +156,21 @@ public class NextList : MonoBehaviour
         // Back runs from grid 4 down to grid 1: grids 4, 3 and 2 give -3, -2 and -1.
         if (ThisBack == true)
         {
-            if ((Lelels_4.activeInHierarchy == x))
+            if (Lelels_4.activeInHierarchy)
                 if (Glevels_4.color.a > 0.9f)
                 {
                     coll = 0;
                     pusk = -3;
                 }
 
-            if (Lelels_3.activeInHierarchy == x)
+            if (Lelels_3.activeInHierarchy)
                 if (Glevels_3.color.a > 0.9f)
                 {
                     coll = 0;
                     pusk = -2;
                 }
 
-            if (Lelels_2.activeInHierarchy == x)
+            if (Lelels_2.activeInHierarchy)
                 if (Glevels_2.color.a > 0.9f)
                 {
                     coll = 0;
@@ -181,7 +179,7 @@ public class NextList : MonoBehaviour
 
             // Back on the first grid uses 7 instead of a negative step, keeping it apart from the
             // grid-to-grid values.
-            if (Lelels_1.activeInHierarchy == x)
+            if (Lelels_1.activeInHierarchy)
                 if (Glevels_1.color.a > 0.9f)
                 {
                     coll = 0;

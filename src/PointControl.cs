@@ -44,7 +44,7 @@ public class PointControl : MonoBehaviour
             else
             {
                 pusk = 0;
-                NextLevels GetLevelsScript = ObjectCreatFinish.GetComponent<NextLevels>() as NextLevels;
+                NextLevels GetLevelsScript = ObjectCreatFinish.GetComponent<NextLevels>();
                 // Progress is added once per checkpoint, after its colour reaches black, and pusk
                 // is cleared first so it is not counted twice.
                 GetLevelsScript.NawSave = GetLevelsScript.NawSave + 1;

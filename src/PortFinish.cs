@@ -99,7 +99,7 @@ public class PortFinish : MonoBehaviour
 		Load = (int)PlayerPrefs.GetFloat("LoadLevels");
 		if (Load < LevelNext)
 		{
-			PlayerPrefs.SetFloat("LoadLevels", (float)LevelNext);
+			PlayerPrefs.SetFloat("LoadLevels", LevelNext);
 		}
 		Application.LoadLevel(LevelNext);
 	}
