@@ -26,8 +26,4 @@ public class Assess : MonoBehaviour
 			Application.Quit();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

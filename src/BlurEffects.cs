@@ -30,8 +30,4 @@ public class BlurEffects : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -35,8 +35,4 @@ public class Border : MonoBehaviour
 			playerHPInt.HitsDeleting = 0;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

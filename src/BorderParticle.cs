@@ -55,8 +55,4 @@ public class BorderParticle : MonoBehaviour
 			playerHPInt.HitsDeleting = 0;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

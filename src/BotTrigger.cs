@@ -204,8 +204,4 @@ public class BotTrigger : MonoBehaviour
 		d.z = BotZona.transform.position.z;
 		BotOsnova.transform.position = d;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -65,8 +65,4 @@ public class EffectsSett : MonoBehaviour
 			RotationSpace.GetComponent<FonRotation>().enabled = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -43,8 +43,4 @@ public class EffectsDoing : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

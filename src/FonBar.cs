@@ -16,8 +16,4 @@ public class FonBar : MonoBehaviour
 			FonStart.color = b;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

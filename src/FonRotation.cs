@@ -14,8 +14,4 @@ public class FonRotation : MonoBehaviour
 	{
 		gameObject.transform.Rotate(0, 0, speed_roation);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -73,8 +73,4 @@ public class LightMenu : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -103,8 +103,4 @@ public class PortFinish : MonoBehaviour
 		}
 		Application.LoadLevel(LevelNext);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -358,8 +358,4 @@ public class TransformObject : MonoBehaviour
 		EndX = 0;
 		EndZ = 0;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

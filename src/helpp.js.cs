@@ -17,8 +17,4 @@ public class helppJs : MonoBehaviour
     public GameObject helpbtn;
 
     public GameObject ExitGo;
-
-	public virtual void Main()
-	{
-	}
 }
