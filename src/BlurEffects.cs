@@ -15,7 +15,7 @@ public class BlurEffects : MonoBehaviour
 	{
 		if (noloop == 0)
 		{
-			if (!(BlurSprite.color.a >= 1))
+			if (BlurSprite.color.a < 1)
 			{
 				Color b = BlurSprite.color;
 				b.a += 0.017f;

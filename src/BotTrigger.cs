@@ -58,13 +58,13 @@ public class BotTrigger : MonoBehaviour
 	{
 		// Speed grows by SpeedUpdate per step until it reaches or exceeds SpeedMax; with SpeedMax
 		// 0.1 and SpeedUpdate 0.03 it stops at 0.12.
-		if (SpeedUp == 1 && !(Speed >= SpeedMax))
+		if (SpeedUp == 1 && Speed < SpeedMax)
 		{
 			Speed += SpeedUpdate;
 		}
 		if (SpeedUp == -1)
 		{
-			if (!(Speed <= 0))
+			if (Speed > 0)
 			{
 				Speed -= SpeedUpdate;
 			}
@@ -92,7 +92,7 @@ public class BotTrigger : MonoBehaviour
 	{
 		// The first and third blocks also take a bot that is level with the player on an axis, so
 		// it does not stall on that line.
-		if (!(BotOsnova.transform.position.x < Player.transform.position.x) && !(BotOsnova.transform.position.z < Player.transform.position.z))
+		if (BotOsnova.transform.position.x >= Player.transform.position.x && BotOsnova.transform.position.z >= Player.transform.position.z)
 		{
 			Vector3 b = BotOsnova.transform.position;
 			b.x -= Speed;
@@ -101,7 +101,7 @@ public class BotTrigger : MonoBehaviour
 			d.z -= Speed;
 			BotOsnova.transform.position = d;
 		}
-		if (!(BotOsnova.transform.position.x <= Player.transform.position.x) && !(BotOsnova.transform.position.z >= Player.transform.position.z))
+		if (BotOsnova.transform.position.x > Player.transform.position.x && BotOsnova.transform.position.z < Player.transform.position.z)
 		{
 			Vector3 f = BotOsnova.transform.position;
 			f.x -= Speed;
@@ -110,7 +110,7 @@ public class BotTrigger : MonoBehaviour
 			h.z += Speed;
 			BotOsnova.transform.position = h;
 		}
-		if (!(BotOsnova.transform.position.x > Player.transform.position.x) && !(BotOsnova.transform.position.z > Player.transform.position.z))
+		if (BotOsnova.transform.position.x <= Player.transform.position.x && BotOsnova.transform.position.z <= Player.transform.position.z)
 		{
 			Vector3 j = BotOsnova.transform.position;
 			j.x += Speed;
@@ -119,7 +119,7 @@ public class BotTrigger : MonoBehaviour
 			l.z += Speed;
 			BotOsnova.transform.position = l;
 		}
-		if (!(BotOsnova.transform.position.x >= Player.transform.position.x) && !(BotOsnova.transform.position.z <= Player.transform.position.z))
+		if (BotOsnova.transform.position.x < Player.transform.position.x && BotOsnova.transform.position.z > Player.transform.position.z)
 		{
 			Vector3 p = BotOsnova.transform.position;
 			p.x += Speed;
@@ -147,7 +147,7 @@ public class BotTrigger : MonoBehaviour
 	/// </summary>
 	public virtual void StopAttak()
 	{
-		if (!(BotOsnova.transform.position.x <= StartPositionX) && !(BotOsnova.transform.position.z >= StartPositionZ))
+		if (BotOsnova.transform.position.x > StartPositionX && BotOsnova.transform.position.z < StartPositionZ)
 		{
 			Vector3 b = BotOsnova.transform.position;
 			b.x -= Speed;
@@ -156,7 +156,7 @@ public class BotTrigger : MonoBehaviour
 			d.z += Speed;
 			BotOsnova.transform.position = d;
 		}
-		if (!(BotOsnova.transform.position.x < StartPositionX) && !(BotOsnova.transform.position.z < StartPositionZ))
+		if (BotOsnova.transform.position.x >= StartPositionX && BotOsnova.transform.position.z >= StartPositionZ)
 		{
 			Vector3 f = BotOsnova.transform.position;
 			f.x -= Speed;
@@ -165,7 +165,7 @@ public class BotTrigger : MonoBehaviour
 			h.z -= Speed;
 			BotOsnova.transform.position = h;
 		}
-		if (!(BotOsnova.transform.position.x >= StartPositionX) && !(BotOsnova.transform.position.z <= StartPositionZ))
+		if (BotOsnova.transform.position.x < StartPositionX && BotOsnova.transform.position.z > StartPositionZ)
 		{
 			Vector3 j = BotOsnova.transform.position;
 			j.x += Speed;
@@ -174,7 +174,7 @@ public class BotTrigger : MonoBehaviour
 			l.z -= Speed;
 			BotOsnova.transform.position = l;
 		}
-		if (!(BotOsnova.transform.position.x > StartPositionX) && !(BotOsnova.transform.position.z > StartPositionZ))
+		if (BotOsnova.transform.position.x <= StartPositionX && BotOsnova.transform.position.z <= StartPositionZ)
 		{
 			Vector3 n = BotOsnova.transform.position;
 			n.x += Speed;
@@ -185,7 +185,7 @@ public class BotTrigger : MonoBehaviour
 		}
 		// Arrival is a box of half-width 2 * SpeedMax around home; with SpeedMax 0.1 the bot must
 		// be within 0.2 on both X and Z.
-		if (!(BotOsnova.transform.position.x <= StartPositionX - SpeedMax * 2) && !(BotOsnova.transform.position.x >= StartPositionX + SpeedMax * 2) && !(BotOsnova.transform.position.z <= StartPositionZ - SpeedMax * 2) && !(BotOsnova.transform.position.z >= StartPositionZ + SpeedMax * 2))
+		if (BotOsnova.transform.position.x > StartPositionX - SpeedMax * 2 && BotOsnova.transform.position.x < StartPositionX + SpeedMax * 2 && BotOsnova.transform.position.z > StartPositionZ - SpeedMax * 2 && BotOsnova.transform.position.z < StartPositionZ + SpeedMax * 2)
 		{
 			StartBack = 0;
 			SpeedUp = -1;

@@ -9,7 +9,7 @@ public class FonBar : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		if (!(FonStart.color.a <= 0))
+		if (FonStart.color.a > 0)
 		{
 			Color b = FonStart.color;
 			b.a -= 0.037f;

@@ -19,7 +19,7 @@ public class LightMenu : MonoBehaviour
 			{
 				// Each edge stops at the first step at or past 3, so the light can overshoot the
 				// corner by up to 0.17.
-				if (!(LightObj.transform.position.x >= 3))
+				if (LightObj.transform.position.x < 3)
 				{
 					Vector3 b = LightObj.transform.position;
 					b.x += 0.17f;
@@ -32,7 +32,7 @@ public class LightMenu : MonoBehaviour
 			}
 			if (BigLoop == 1)
 			{
-				if (!(LightObj.transform.position.y <= -3))
+				if (LightObj.transform.position.y > -3)
 				{
 					Vector3 d = LightObj.transform.position;
 					d.y -= 0.17f;
@@ -45,7 +45,7 @@ public class LightMenu : MonoBehaviour
 			}
 			if (BigLoop == 2)
 			{
-				if (!(LightObj.transform.position.x <= -3))
+				if (LightObj.transform.position.x > -3)
 				{
 					Vector3 f = LightObj.transform.position;
 					f.x -= 0.17f;
@@ -61,7 +61,7 @@ public class LightMenu : MonoBehaviour
 			{
 				return;
 			}
-			if (!(LightObj.transform.position.y >= 3))
+			if (LightObj.transform.position.y < 3)
 			{
 				Vector3 h = LightObj.transform.position;
 				h.y += 0.17f;

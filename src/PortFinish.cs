@@ -47,25 +47,25 @@ public class PortFinish : MonoBehaviour
 			PlayerObject.transform.position = d;
 			// Darkens the particle color 0.03 per channel per step; the black overlay fades in
 			// only after blue reaches 0.
-			if (!(LittlePlayer.startColor.r <= 0))
+			if (LittlePlayer.startColor.r > 0)
 			{
 				Color f = LittlePlayer.startColor;
 				f.r -= 0.03f;
 				LittlePlayer.startColor = f;
 			}
-			if (!(LittlePlayer.startColor.g <= 0))
+			if (LittlePlayer.startColor.g > 0)
 			{
 				Color h = LittlePlayer.startColor;
 				h.g -= 0.03f;
 				LittlePlayer.startColor = h;
 			}
-			if (!(LittlePlayer.startColor.b <= 0))
+			if (LittlePlayer.startColor.b > 0)
 			{
 				Color j = LittlePlayer.startColor;
 				j.b -= 0.03f;
 				LittlePlayer.startColor = j;
 			}
-			else if (!(BlackFon.color.a >= 1))
+			else if (BlackFon.color.a < 1)
 			{
 				Color l = BlackFon.color;
 				l.a += 0.05f;

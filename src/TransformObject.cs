@@ -59,22 +59,22 @@ public class TransformObject : MonoBehaviour
 		{
 			// The first and third checks also take an object that is level with the target on an
 			// axis, so a new target always sets SavePos.
-			if (!(ObjectTransform.transform.position.x < ThisBazaPosition.x) && !(ObjectTransform.transform.position.z < ThisBazaPosition.z))
+			if (ObjectTransform.transform.position.x >= ThisBazaPosition.x && ObjectTransform.transform.position.z >= ThisBazaPosition.z)
 			{
 				SavePos = 1;
 				Deactiv();
 			}
-			if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
+			if (ObjectTransform.transform.position.x > ThisBazaPosition.x && ObjectTransform.transform.position.z < ThisBazaPosition.z)
 			{
 				SavePos = 2;
 				Deactiv();
 			}
-			if (!(ObjectTransform.transform.position.x > ThisBazaPosition.x) && !(ObjectTransform.transform.position.z > ThisBazaPosition.z))
+			if (ObjectTransform.transform.position.x <= ThisBazaPosition.x && ObjectTransform.transform.position.z <= ThisBazaPosition.z)
 			{
 				SavePos = 3;
 				Deactiv();
 			}
-			if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
+			if (ObjectTransform.transform.position.x < ThisBazaPosition.x && ObjectTransform.transform.position.z > ThisBazaPosition.z)
 			{
 				SavePos = 4;
 				Deactiv();
@@ -82,7 +82,7 @@ public class TransformObject : MonoBehaviour
 		}
 		if (SavePos == 1)
 		{
-			if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
+			if (ObjectTransform.transform.position.x > ThisBazaPosition.x && ObjectTransform.transform.position.z > ThisBazaPosition.z)
 			{
 				Vector3 b = ObjectTransform.transform.position;
 				b.x -= Speed;
@@ -93,7 +93,7 @@ public class TransformObject : MonoBehaviour
 			}
 			else
 			{
-				if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x))
+				if (ObjectTransform.transform.position.x > ThisBazaPosition.x)
 				{
 					Vector3 f = ObjectTransform.transform.position;
 					f.x -= Speed;
@@ -105,7 +105,7 @@ public class TransformObject : MonoBehaviour
 					EndX = 1;
 					RegistrationEnd();
 				}
-				if (!(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
+				if (ObjectTransform.transform.position.z > ThisBazaPosition.z)
 				{
 					Vector3 h = ObjectTransform.transform.position;
 					h.z -= Speed;
@@ -120,7 +120,7 @@ public class TransformObject : MonoBehaviour
 		}
 		if (SavePos == 2)
 		{
-			if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
+			if (ObjectTransform.transform.position.x > ThisBazaPosition.x && ObjectTransform.transform.position.z < ThisBazaPosition.z)
 			{
 				Vector3 j = ObjectTransform.transform.position;
 				j.x -= Speed;
@@ -131,7 +131,7 @@ public class TransformObject : MonoBehaviour
 			}
 			else
 			{
-				if (!(ObjectTransform.transform.position.x <= ThisBazaPosition.x))
+				if (ObjectTransform.transform.position.x > ThisBazaPosition.x)
 				{
 					Vector3 n = ObjectTransform.transform.position;
 					n.x -= Speed;
@@ -142,7 +142,7 @@ public class TransformObject : MonoBehaviour
 					EndX = 1;
 					RegistrationEnd();
 				}
-				if (!(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
+				if (ObjectTransform.transform.position.z < ThisBazaPosition.z)
 				{
 					Vector3 p = ObjectTransform.transform.position;
 					p.z += Speed;
@@ -157,7 +157,7 @@ public class TransformObject : MonoBehaviour
 		}
 		if (SavePos == 3)
 		{
-			if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
+			if (ObjectTransform.transform.position.x < ThisBazaPosition.x && ObjectTransform.transform.position.z < ThisBazaPosition.z)
 			{
 				Vector3 r = ObjectTransform.transform.position;
 				r.x += Speed;
@@ -168,7 +168,7 @@ public class TransformObject : MonoBehaviour
 			}
 			else
 			{
-				if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x))
+				if (ObjectTransform.transform.position.x < ThisBazaPosition.x)
 				{
 					Vector3 v = ObjectTransform.transform.position;
 					v.x += Speed;
@@ -179,7 +179,7 @@ public class TransformObject : MonoBehaviour
 					EndX = 1;
 					RegistrationEnd();
 				}
-				if (!(ObjectTransform.transform.position.z >= ThisBazaPosition.z))
+				if (ObjectTransform.transform.position.z < ThisBazaPosition.z)
 				{
 					Vector3 x = ObjectTransform.transform.position;
 					x.z += Speed;
@@ -197,7 +197,7 @@ public class TransformObject : MonoBehaviour
 		{
 			return;
 		}
-		if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x) && !(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
+		if (ObjectTransform.transform.position.x < ThisBazaPosition.x && ObjectTransform.transform.position.z > ThisBazaPosition.z)
 		{
 			Vector3 z = ObjectTransform.transform.position;
 			z.x += Speed;
@@ -207,7 +207,7 @@ public class TransformObject : MonoBehaviour
 			ObjectTransform.transform.position = ab;
 			return;
 		}
-		if (!(ObjectTransform.transform.position.x >= ThisBazaPosition.x))
+		if (ObjectTransform.transform.position.x < ThisBazaPosition.x)
 		{
 			Vector3 ad = ObjectTransform.transform.position;
 			ad.x += Speed;
@@ -218,7 +218,7 @@ public class TransformObject : MonoBehaviour
 			EndX = 1;
 			RegistrationEnd();
 		}
-		if (!(ObjectTransform.transform.position.z <= ThisBazaPosition.z))
+		if (ObjectTransform.transform.position.z > ThisBazaPosition.z)
 		{
 			Vector3 af = ObjectTransform.transform.position;
 			af.z -= Speed;
