@@ -54,7 +54,7 @@ public static class Scenes
         Add<NextList>("Next").ThisNext = true;
         Add<NextList>("Back").ThisBack = true;
         for (int n = 1; n <= 64; n++) Add<LevelsGo>("Level" + n).LoadThisLevel = n;
-        Add<e>("Progress");
+        Add<OpenLevels>("Progress");
         Add<FonBar>("FonBar");
         Add<LightMenu>("LightObj").BigCircle = true;
         Add<BlurEffects>("Blur");

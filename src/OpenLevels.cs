@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 [Serializable]
 [ExecuteInEditMode]
-public class e : MonoBehaviour
+public class OpenLevels : MonoBehaviour
 {
     public GameObject Click_1;
     public GameObject Click_2;
