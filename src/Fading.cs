@@ -12,10 +12,10 @@ public static class Fading
         bool fading = false;
         foreach (SpriteRenderer sprite in sprites)
         {
-            Color b = sprite.color;
-            b.a = Math.Clamp(b.a + step, 0f, 1f);
-            sprite.color = b;
-            if (b.a != (step > 0 ? 1 : 0))
+            Color color = sprite.color;
+            color.a = Math.Clamp(color.a + step, 0f, 1f);
+            sprite.color = color;
+            if (color.a != (step > 0 ? 1 : 0))
                 fading = true;
         }
         return fading;
